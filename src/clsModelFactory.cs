@@ -221,7 +221,7 @@ namespace Scan_Utility
         public static void vCreateModel(string strModel)
         {
             //Instance based on the device
-            if (clsUI.UIType == (byte)clsUI.UIMode.Both)
+            if (clsUI.UIType == (byte)UI_TYPE.UTILITY)
             {
                 if (strModel == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-3272")])
                 {
@@ -265,7 +265,7 @@ namespace Scan_Utility
                     new clsZ8182();
                 }
             }
-            else if (clsUI.UIType == (byte)clsUI.UIMode.Z5XXX)
+            else if (clsUI.UIType == (byte)UI_TYPE.COMMAND)
             {
                 if (strModel == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-5652 Ultra")])
                 {

@@ -7,6 +7,12 @@ namespace Scan_Utility
     {
         public static byte UIModel = 0;
         public static byte UIType = 0;
+
+        public enum CONFIG_OUTPUT_MODE : byte
+        {
+            CONFIG_OUTPUT_MODE_SPP = 1,
+        }
+
         /// <summary>
         /// Index order matters: configWorkMode stores the position of the chosen mode here, so
         /// "USB" gives 0 and "RS232" gives 1. Reordering changes the byte written to every config.
@@ -187,5 +193,24 @@ namespace Scan_Utility
                                                                   526, 527, 528, 529, 530, 531, 532, 533, 534, 535,
                                                                   536, 537, 538, 539, 540, 541
                                                                };
+    }
+
+    /// <summary>
+    /// Each name is spelled as its entry in clsUI.ModelNameText.
+    /// </summary>
+    public static class ModelName
+    {
+        public const string Z_3272 = "Z-3272";
+        public const string Z_5652Plus = "Z-5652 Plus";
+        public const string Z_5652Ultra = "Z-5652 Ultra";
+        public const string Z_5552Plus = "Z-5552 Plus";
+        public const string Z_8072Plus = "Z-8072 Plus";
+        public const string Z_8082 = "Z-8082";
+    }
+
+    public enum NumOfDecoder
+    {
+        NONE = 0,
+        ONLY_ONE = 1,
     }
 }

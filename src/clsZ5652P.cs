@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace Scan_Utility
 {

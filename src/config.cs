@@ -806,7 +806,7 @@ namespace Scan_Utility
             this.config_AIM_ID = 0x00;
             // The HID connection defaults to output mode 0; every other connection mode defaults
             // to 1.
-            if (this.iConnectMode == (int)clsConnect.ConnType.IF_HID)
+            if (this.iConnectMode == (int)CONNECT_MODE.HID)
             {
                 this.config_OutputMode = 0x00;
             }
@@ -817,7 +817,7 @@ namespace Scan_Utility
 
             // If UIType is neither UI_PROGRAM nor UI_EZ, TermChar and the USB flag byte below are
             // left at whatever value they already held.
-            if (clsUI.UIType == (int)clsUI.UI_MODE.UI_PROGRAM)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 // Array.IndexOf returns -1 when the name is absent from ModelNameText, and
                 // indexing with -1 would then throw IndexOutOfRangeException. Both names must
@@ -841,7 +841,7 @@ namespace Scan_Utility
                     this.config_TermChar = 0x01;
                 }
             }
-            else if (clsUI.UIType == (int)clsUI.UI_MODE.UI_EZ)
+            else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 this.config_TermChar = 0x01;
             }
@@ -860,7 +860,7 @@ namespace Scan_Utility
             }
             this.config_USB_KEYMAP = 0x00;
             this.config_USB_UNICODE = clsDeviceData.configUsbUnicode;
-            if (clsUI.UIType == (int)clsUI.UI_MODE.UI_PROGRAM)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 if (clsDeviceData.strModelName == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8182")])
                 {
@@ -871,7 +871,7 @@ namespace Scan_Utility
                     this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x04;
                 }
             }
-            else if (clsUI.UIType == (int)clsUI.UI_MODE.UI_EZ)
+            else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x04;
             }

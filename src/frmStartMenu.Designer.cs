@@ -62,7 +62,7 @@ namespace Scan_Utility
             this.lblSkip.ForeColor = System.Drawing.Color.RoyalBlue;
             this.lblSkip.Location = new System.Drawing.Point(211, 326);
             this.lblSkip.Name = "lblSkip";
-            this.lblSkip.Size = new System.Drawing.Size(298, 18);
+            this.lblSkip.Size = new System.Drawing.Size(298, 21);
             this.lblSkip.TabIndex = 0;
             this.lblSkip.Text = "Click here to skip this step.(Offline mode)";
             this.lblSkip.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -127,7 +127,7 @@ namespace Scan_Utility
             this.lblModelType.ForeColor = System.Drawing.Color.Green;
             this.lblModelType.Location = new System.Drawing.Point(30, 326);
             this.lblModelType.Name = "lblModelType";
-            this.lblModelType.Size = new System.Drawing.Size(180, 18);
+            this.lblModelType.Size = new System.Drawing.Size(180, 21);
             this.lblModelType.TabIndex = 0;
             this.lblModelType.Text = "Choose model type.";
             this.lblModelType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

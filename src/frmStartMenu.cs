@@ -201,11 +201,11 @@ namespace Scan_Utility
 
             comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBox.Items.AddRange(clsUI.ModelNameText);
-            if (clsUI.UIType == (int)UIStyle.XGUI_S) // 舊UI:預設為Z-3272
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY) // 舊UI:預設為Z-3272
             {
                 comboBox.Text = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, ModelName.Z_3272)];
             }
-            else if(clsUI.UIType == (int)UIStyle.XGUI_L) // 新UI:預設為Z-5652 Ultra
+            else if(clsUI.UIType == (int)UI_TYPE.COMMAND) // 新UI:預設為Z-5652 Ultra
             {
                 comboBox.Text = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, ModelName.Z_5652Ultra)];
             }
@@ -277,7 +277,7 @@ namespace Scan_Utility
                 comboBoxParityCheck.Enabled = false;
                 comboBoxStopBit.Enabled = false;
             }
-            if (clsUI.UIType == (int)UIStyle.XGUI_L)
+            if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 comboBoxDataBit.Enabled = false;
                 comboBoxParityCheck.Enabled = false;
@@ -290,7 +290,7 @@ namespace Scan_Utility
             //首先蒐尋有幾個RS232連接裝置    
             if (FindDevice(g_keyRS232Com.strSubKey, g_keyRS232Com.strIDPathU, g_keyRS232Com.strIDPathL, ref deviceNum))
             {
-                g_iConnectMode = (int)ConnectMode.USB_RS232;
+                g_iConnectMode = (int)CONNECT_MODE.RS232;
                 comboBoxPortName.Items.Clear();
                 //依前面搜尋到的RS232連接裝置數量，以次列出combo box的項目
                 for (int i = 0; i < deviceNum; i++)
@@ -309,11 +309,11 @@ namespace Scan_Utility
             comboBoxParityCheck.Items.AddRange(new object[] { "None", "Even", "Odd" });
             comboBoxStopBit.Items.AddRange(new object[] { "1 bit", "2 bit" });
 
-            if (clsUI.UIType == (int)UIStyle.XGUI_S)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 comboBoxBaudRate.Text = "115200";
             }
-            else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+            else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 comboBoxBaudRate.Text = "9600";
             }
@@ -389,12 +389,12 @@ namespace Scan_Utility
             this.lblConnectStatus.BackColor = Color.Transparent;
             this.lblUserMsg.BackColor = Color.Transparent;
 
-            if (clsUI.UIType == (int)UIStyle.XGUI_S)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 this.cmbCOM.Visible = false;
                 this.btnConnect.Visible = false;
             }
-            else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+            else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 this.cmbCOM.Visible = true;
                 this.btnConnect.Visible = true;
@@ -412,11 +412,11 @@ namespace Scan_Utility
 
         private void LanguageSetting()
         {
-            if (clsUI.UIType == (int)UIStyle.XGUI_S)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 lblStep.Text = English.MainMenuStep3 + "\r\n";
             }
-            else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+            else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 lblStep.Text = English.MainMenuStep4 + "\r\n";
             }
@@ -439,7 +439,7 @@ namespace Scan_Utility
             string modelName = "";
 
             #region 取得韌體版本號
-            if (clsUI.UIType == (int)UIStyle.XGUI_S)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 // Copies the 16-byte block that starts at offset 16 of the configuration.
                 // Characters 2 to 7 of that block are the 6-digit version; for example, a block
@@ -450,7 +450,7 @@ namespace Scan_Utility
                 // The model name is read from the first 16 bytes of the same configuration block.
                 modelName = Encoding.ASCII.GetString(aryConfigFirstByte, 0, constFwVerDigitNum * 2 + 4);
             }
-            else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+            else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 main.EZCommand = new clsCommand(spt1, pgbConnectStatus);
                 // The buffer is rebuilt in the same layout the XGUI_S path receives: model name at
@@ -512,7 +512,7 @@ namespace Scan_Utility
 
             // The feature flags come from the numeric firmware version; see iGetVersionCheck.
             main.iVersionCheck = iGetVersionCheck(iFwVer);
-            if ((main.iVersionCheck & (byte)VersionCheck.SHOW_IMAGE) != (byte)VersionCheck.SHOW_IMAGE)
+            if ((main.iVersionCheck & (byte)VERSION.ShowImage) != (byte)VERSION.ShowImage)
             {
                 main.tabShowImage.Parent = null; // 不支援tab顯示圖片
             }
@@ -528,7 +528,7 @@ namespace Scan_Utility
                 }
             }
 
-            if (g_iConnectMode == (int)ConnectMode.USB_RS232)
+            if (g_iConnectMode == (int)CONNECT_MODE.RS232)
             {
                 // strBaudRate must hold a number here. It is filled only through RS232_SelectBox,
                 // whose list holds numbers only.
@@ -548,7 +548,7 @@ namespace Scan_Utility
             {
                 ThreadReceive.Abort();
             }
-            if (clsUI.UIType == (int)UIStyle.XGUI_S && spt1.IsOpen)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY && spt1.IsOpen)
             {
                 spt1.Close();
             }
@@ -567,7 +567,7 @@ namespace Scan_Utility
             main = new frmMainMenu(this, false);
             main.fStartMenu = this;
 
-            if (clsUI.UIType == (int)UIStyle.XGUI_L)
+            if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 main.EZCommand = new clsCommand(spt1, pgbConnectStatus);
                 // In offline mode there is no live device, so sending commands is disabled.
@@ -596,18 +596,18 @@ namespace Scan_Utility
             byte ver = 0;
             if (fwVer >= constShowImageVer)
             {
-                ver = (byte)(VersionCheck.SHOW_IMAGE
-                           | VersionCheck.RS232_BAUDRATE_DEFAULT_9600
-                           | VersionCheck.RS232_SETTING);
+                ver = (byte)(VERSION.ShowImage
+                           | VERSION.RS232BaudRateDefault9600
+                           | VERSION.RS232Setting);
             }
             else if (fwVer >= constRS232BaudRateDefault9600Ver)
             {
-                ver |= (byte)(VersionCheck.RS232_BAUDRATE_DEFAULT_9600
-                            | VersionCheck.RS232_SETTING);
+                ver |= (byte)(VERSION.RS232BaudRateDefault9600
+                            | VERSION.RS232Setting);
             }
             else if (fwVer >= constRS232SettingVer)
             {
-                ver |= (byte)(VersionCheck.RS232_SETTING);
+                ver |= (byte)(VERSION.RS232Setting);
             }
             else
             {
@@ -619,10 +619,10 @@ namespace Scan_Utility
             if (g_strModelName == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, ModelName.Z_5652Ultra)] && fwVer >= constZ5652uIdModeVer)
             {
                 // 萬一未來還有新的韌體有新功能，例如"Friendly ID Mode"，也可以在這增加識別的判斷。
-                ver = (byte)(VersionCheck.ID_MODE
-                           | VersionCheck.SHOW_IMAGE
-                           | VersionCheck.RS232_BAUDRATE_DEFAULT_9600
-                           | VersionCheck.RS232_SETTING); // Z-5652U的 "Friendly ID Mode"功能
+                ver = (byte)(VERSION.Z5652uIdMode
+                           | VERSION.ShowImage
+                           | VERSION.RS232BaudRateDefault9600
+                           | VERSION.RS232Setting); // Z-5652U的 "Friendly ID Mode"功能
             }
             
 
@@ -828,11 +828,11 @@ namespace Scan_Utility
         /// </summary>
         public bool GetSerialPortName(ref string strPortName, int deviceNum)
         {
-            if (g_iConnectMode == (int)ConnectMode.USB_VCOM)
+            if (g_iConnectMode == (int)CONNECT_MODE.VCOM)
             {
                 return bGetName(g_keyUsbVCom.strSubKey, g_keyUsbVCom.strIDPathU, g_keyUsbVCom.strIDPathL, ref strPortName, deviceNum);
             }
-            else if (g_iConnectMode == (int)ConnectMode.USB_RS232)
+            else if (g_iConnectMode == (int)CONNECT_MODE.RS232)
             {
                 if (bPortNameSelected)
                 {
@@ -874,11 +874,11 @@ namespace Scan_Utility
 
         public bool GetSerialPortName(ref string strPortName)
         {
-            if (g_iConnectMode == (int)ConnectMode.USB_VCOM)
+            if (g_iConnectMode == (int)CONNECT_MODE.VCOM)
             {
                 return bGetName(g_keyUsbVCom.strSubKey, g_keyUsbVCom.strIDPathU, g_keyUsbVCom.strIDPathL, ref strPortName);
             }
-            else if (g_iConnectMode == (int)ConnectMode.USB_RS232)
+            else if (g_iConnectMode == (int)CONNECT_MODE.RS232)
             {
                 if (bPortNameSelected)
                 {
@@ -921,14 +921,14 @@ namespace Scan_Utility
                     }
                 }
 
-                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                 {
                     if (iDeviceNum == 1)
                     {
                         bIsSub = true;
                     }
                 }
-                else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                 {
                     if (iDeviceNum > 0)
                     {
@@ -1076,11 +1076,11 @@ namespace Scan_Utility
                     default:
                         break;
                 }
-                g_iConnectMode = (int)ConnectMode.USB_RS232;
+                g_iConnectMode = (int)CONNECT_MODE.RS232;
                 // This clears any running session flag before vStartRevData opens the newly
                 // configured port.
                 isSendFW = false;
-                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                 {
                     vStartRevData();
                 }
@@ -1181,7 +1181,7 @@ namespace Scan_Utility
                                 MessageBox.Show("The Device is Disconnected");
 
                                 // Z-XXXX UI時的處理
-                                if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                                if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                                 {
                                     // The handler is detached so the removed port no longer raises
                                     // DataReceived into the main menu.
@@ -1196,22 +1196,22 @@ namespace Scan_Utility
                             //使用HUB HID decoder=Z3272，使用USB VCOM=Z5672，使用RS232=Z8182。
                             if (FindDevice(g_keyHubUsb.strSubKey, g_keyHubUsb.strIDPathU, g_keyHubUsb.strIDPathL, ref HubHid)) // spt1.Open()在此函式會使得藍牙Z-5652 Plus讀取錯誤，因此改成先判斷framework。
                             {
-                                if (g_iConnectMode != (int)ConnectMode.USB_HUB_HID)
+                                if (g_iConnectMode != (int)CONNECT_MODE.HID)
                                 {
                                     picConnectBarcode.BackColor = Color.Red;
                                 }
-                                g_iConnectMode = (int)ConnectMode.USB_HUB_HID;
+                                g_iConnectMode = (int)CONNECT_MODE.HID;
                             }
                             // When VCOM is also present it overrides HID, because it is checked
                             // second. The 2 s pause happens only when the mode changes to VCOM.
                             if (FindDevice(g_keyUsbVCom.strSubKey, g_keyUsbVCom.strIDPathU, g_keyUsbVCom.strIDPathL, ref UsbVCom))
                             {
-                                if (g_iConnectMode != (int)ConnectMode.USB_VCOM)
+                                if (g_iConnectMode != (int)CONNECT_MODE.VCOM)
                                 {
                                     picConnectBarcode.BackColor = Color.Blue;
                                     System.Threading.Thread.Sleep(2000);
                                 }
-                                g_iConnectMode = (int)ConnectMode.USB_VCOM;
+                                g_iConnectMode = (int)CONNECT_MODE.VCOM;
                             }
                             //移除在此偵測的步驟，見Case WP_CONNECT_RS232。
 
@@ -1221,24 +1221,24 @@ namespace Scan_Utility
                             {
                                 // The colour is reset and the port list cleared only when the
                                 // state actually moves to none.
-                                if (g_iConnectMode != (int)ConnectMode.NONE) // 如狀態非none則設為none
+                                if (g_iConnectMode != (int)CONNECT_MODE.NONE) // 如狀態非none則設為none
                                 {
                                     picConnectBarcode.BackColor = Color.Black;
-                                    if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                                    if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                                     {
                                         cmbCOM.Items.Clear();
                                     }
                                 }
-                                g_iConnectMode = (int)ConnectMode.NONE;
+                                g_iConnectMode = (int)CONNECT_MODE.NONE;
                             }
                             else if (numOfDecoders == (int)NumOfDecoder.ONLY_ONE)
                             {
                                 isSendFW = false;
-                                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                                 {
                                     vStartRevData();
                                 }
-                                else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                                else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                                 {
                                     cmbCOM.Visible = false;
                                     // XGUI_L can talk only over VCOM. A lone HID device closes the
@@ -1264,7 +1264,7 @@ namespace Scan_Utility
                             }
                             else if (numOfDecoders > 1)
                             {
-                                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                                 {
                                     TopMost = true; // 強制置頂訊息視窗(並不會影響原本視窗排列狀態)
                                     TimeSpan MsgDelaytime = swMsgShowDelay.Elapsed;
@@ -1282,7 +1282,7 @@ namespace Scan_Utility
                                     }
                                     TopMost = true; // 恢復訊息視窗置頂
                                 }
-                                else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                                else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                                 {
                                     if (UsbVCom > 0)
                                     {
@@ -1311,7 +1311,7 @@ namespace Scan_Utility
                             }
 
                             // 在Hub & VCOM時，Community EZ command仍可掃描設定
-                            if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                            if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                             {
                                 cmbCOM.Visible = true;
                             }
@@ -1338,7 +1338,7 @@ namespace Scan_Utility
                             {
                                 swMsgShowDelay.Start(); // 顯示訊息
                                 TopMost = false;
-                                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                                 {
                                     while (true)
                                     {
@@ -1363,7 +1363,7 @@ namespace Scan_Utility
                                         MessageBox.Show("Please enter 6 digits !");
                                     }
                                 }
-                                else if(clsUI.UIType == (int)UIStyle.XGUI_L)
+                                else if(clsUI.UIType == (int)UI_TYPE.COMMAND)
                                 {
                                     cmbCOM.Visible = false;
                                     // Version 0 yields no flags, so every serial box stays enabled
@@ -1385,28 +1385,28 @@ namespace Scan_Utility
                     // SendMessage on this thread's own window is handled before it returns.
                     case DBT_DEVNODES_CHANGED: //暫時檢查不足，無法更明確偵測是哪一個USB device，應該還要用pid vid or device class更進一步確認。
                         // Community EZS Command UI, 在頻繁插拔USB時Item不會出現，須刷新。
-                        if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                        if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                         {
                             if (cmbConnectMode.Text == "USB")
                             {
                                 // LParam is always NONE and is not read by the MSG_CONNECT
                                 // handler; only WParam selects USB or RS232.
-                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)ConnectMode.NONE);
+                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)CONNECT_MODE.NONE);
                             }
                             else if (cmbConnectMode.Text == "RS232")
                             {
-                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)ConnectMode.NONE);
+                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)CONNECT_MODE.NONE);
                             }
                         }
-                        else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                        else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                         {
                             if (cmbConnectMode.Text == "USB VCOM")
                             {
-                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)ConnectMode.NONE);
+                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)CONNECT_MODE.NONE);
                             }
                             else if (cmbConnectMode.Text == "RS232")
                             {
-                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)ConnectMode.NONE);
+                                SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)CONNECT_MODE.NONE);
                             }
                         }
                         g_iChangeCnt++;
@@ -1439,7 +1439,7 @@ namespace Scan_Utility
             {
                 TopMost = true;
                 clsModelFactory.vCreateModel(g_strModelName);
-                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                 {
                     if (g_strModelName == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, ModelName.Z_8082)])
                     {
@@ -1464,21 +1464,21 @@ namespace Scan_Utility
                     Text = about.AssemblyProduct + " " + about.AssemblyVersion + " " + g_strModelName;
                     if (cmbConnectMode.Text == "USB")
                     {
-                        SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)ConnectMode.NONE);
+                        SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)CONNECT_MODE.NONE);
                     }
                 }
-                else if(clsUI.UIType == (int)UIStyle.XGUI_L)
+                else if(clsUI.UIType == (int)UI_TYPE.COMMAND)
                 {
                     picConnectBarcode.Visible = false;
                     picConnectBarcodeZ8082.Visible = false;
                     Text = "EZ Command " + about.AssemblyVersion + " " + g_strModelName;
                     if (cmbConnectMode.Text == "USB VCOM")
                     {
-                        SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)ConnectMode.NONE);
+                        SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)CONNECT_MODE.NONE);
                     }
                     else if (cmbConnectMode.Text == "RS232")
                     {
-                        SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)ConnectMode.NONE);
+                        SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)CONNECT_MODE.NONE);
                     }
                 }               
             }
@@ -1496,7 +1496,7 @@ namespace Scan_Utility
         private void lblSkip_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            if(clsUI.UIType == (int)UIStyle.XGUI_S)
+            if(clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 // These models need a typed firmware version so the offline menu gets the matching
                 // feature flags. Other models go offline with no version.
@@ -1532,7 +1532,7 @@ namespace Scan_Utility
 
                 goOfflineMainMenu2fun();
             }
-            else if(clsUI.UIType == (int)UIStyle.XGUI_L)
+            else if(clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 goOfflineMainMenu2fun();
             }
@@ -1556,26 +1556,26 @@ namespace Scan_Utility
         // send message to check connection
         private void cmbConnectMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (clsUI.UIType == (int)UIStyle.XGUI_S)
+            if (clsUI.UIType == (int)UI_TYPE.UTILITY)
             {
                 if (cmbConnectMode.Text == "USB")
                 {
-                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)ConnectMode.NONE);
+                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)CONNECT_MODE.NONE);
                 }
                 else if (cmbConnectMode.Text == "RS232")
                 {
-                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)ConnectMode.NONE);
+                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)CONNECT_MODE.NONE);
                 }
             }
-            else if(clsUI.UIType == (int)UIStyle.XGUI_L)
+            else if(clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
                 if (cmbConnectMode.Text == "USB VCOM")
                 {
-                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)ConnectMode.NONE);
+                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_USB, (int)CONNECT_MODE.NONE);
                 }
                 else if (cmbConnectMode.Text == "RS232")
                 {
-                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)ConnectMode.NONE);
+                    SendMessage(this.Handle, MSG_CONNECT, WP_CONNECT_RS232, (int)CONNECT_MODE.NONE);
                 }
             }
         }
@@ -1602,7 +1602,7 @@ namespace Scan_Utility
             TopMost = false;
             if (Model_SelectBox("Model Type", "Please select the model name:", ref g_strModelName) == DialogResult.OK)
             {
-                if (clsUI.UIType == (int)UIStyle.XGUI_S)
+                if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                 {
                     if (g_strModelName == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, ModelName.Z_8082)])
                     {
@@ -1623,7 +1623,7 @@ namespace Scan_Utility
                     }
                     Text = about.AssemblyProduct + " " + about.AssemblyVersion + " " + g_strModelName;
                 }
-                else if (clsUI.UIType == (int)UIStyle.XGUI_L)
+                else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
                 {
                     Text = "EZ Command " + about.AssemblyVersion + " " + g_strModelName;
                 }
