@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Scan_Utility.Tests
+{
+    /// <summary>
+    /// Plays the user: a timer on the test's UI thread hands each form that shows to a handler,
+    /// until the handler says it has dealt with it, and closes message boxes, keeping their texts.
+    /// After a time limit it closes every form, so a test that waits for nothing fails instead of
+    /// hanging.
+    /// </summary>
+    sealed class FormDriver : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly Func<Form, bool> onForm;
+        private readonly HashSet<Form> handled = new HashSet<Form>();
+        private readonly Timer timer = new Timer { Interval = 100 };
+        private readonly Stopwatch watch = Stopwatch.StartNew();
+        public bool TimedOut;
+
+        public FormDriver(Func<Form, bool> onForm, int seconds = 30)
+        {
+            this.onForm = onForm;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (watch.Elapsed.TotalSeconds > seconds)
+                    {
+                        TimedOut = true;
+                        f.Close();
+                    }
+                    else if (!f.Visible || handled.Contains(f))
+                    {
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        Messages.Add((string)Field(f, "msgbox_text"));
+                        handled.Add(f);
+                        f.Close();
+                    }
+                    else if (onForm(f))
+                    {
+                        handled.Add(f);
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Calls a form's method from a timer of its own, once: the driver's timer does not tick
+        /// while its own tick runs, so a dialog that the method opens is driven too.
+        /// </summary>
+        public static void Later(object o, string name, params object[] args)
+        {
+            Timer once = new Timer { Interval = 10 };
+            once.Tick += (s, e) =>
+            {
+                once.Dispose();
+                Call(o, name, args);
+            };
+            once.Start();
+        }
+
+        /// <summary>
+        /// Picks an item or types a text into the dialog's first combo box or text box, then
+        /// presses OK.
+        /// </summary>
+        public static bool Answer(Form dialog, string value)
+        {
+            Control input = dialog.Controls.OfType<ComboBox>().Cast<Control>().Concat(dialog.Controls.OfType<TextBox>()).First();
+            input.Text = value;
+            ((Button)dialog.AcceptButton).PerformClick();
+            return true;
+        }
+
+        public static bool Cancel(Form dialog)
+        {
+            ((Button)dialog.CancelButton).PerformClick();
+            return true;
+        }
+
+        /// <summary>
+        /// Starts the program as its command line does, on this thread, and returns when it ends.
+        /// </summary>
+        public static void StartProgram(params string[] args)
+        {
+            clsUI.UIType = (byte)UI_TYPE.UTILITY;
+            clsUI.aryStrConnectMode[0] = "USB";
+            typeof(frmStartMenu).Assembly.EntryPoint.Invoke(null, new object[] { args });
+        }
+    }
+}
