@@ -1,0 +1,184 @@
+// Stand-in for Windows host features that Debian's Mono lacks, the managed half of winhost.c:
+// SendMessage runs the target control's WndProc on its UI thread; DataReceived is raised while a
+// port is open and bytes wait; a change of the devices enumerated in Mono's registry clears Mono's
+// registry cache and sends WM_DEVICECHANGE (DBT_DEVNODES_CHANGED) to the open forms.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace WinHost
+{
+    public static class Host
+    {
+        private const int WM_DEVICECHANGE = 0x0219;
+        private const int DBT_DEVNODES_CHANGED = 0x0007;
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private static readonly string[] services = { "usbser", "ser2pl", "hidusb" };
+
+        private static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", Members);
+        private static readonly MethodInfo onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived", Members, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+        private static readonly HashSet<SerialPort> openPorts = new HashSet<SerialPort>();
+        private static Thread deviceWatch;
+
+        public static IntPtr SendMessage(IntPtr hwnd, int msg, int wParam, int lParam)
+        {
+            WatchDevices();
+            Control target = Control.FromHandle(hwnd);
+            if (target == null)
+            {
+                return IntPtr.Zero;
+            }
+            Func<IntPtr> run = () =>
+            {
+                object[] args = { Message.Create(hwnd, msg, (IntPtr)wParam, (IntPtr)lParam) };
+                try
+                {
+                    wndProc.Invoke(target, args);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Application.OnThreadException(e.InnerException);
+                }
+                return ((Message)args[0]).Result;
+            };
+            try
+            {
+                return target.InvokeRequired ? (IntPtr)target.Invoke(run) : run();
+            }
+            catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
+            {
+                return IntPtr.Zero; // the window is gone
+            }
+        }
+
+        public static void PortOpened(SerialPort port)
+        {
+            WatchDevices();
+            lock (openPorts)
+            {
+                if (!openPorts.Add(port))
+                {
+                    return;
+                }
+            }
+            new Thread(() => RaiseDataReceived(port)) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Raises DataReceived when bytes arrive, after the last handler has returned.
+        /// </summary>
+        private static void RaiseDataReceived(SerialPort port)
+        {
+            ConstructorInfo argsType = typeof(SerialDataReceivedEventArgs).GetConstructors(Members)[0];
+            object[] args = { argsType.Invoke(new object[] { SerialData.Chars }) };
+            int seen = 0;
+            while (true)
+            {
+                int waiting = 0;
+                lock (openPorts)
+                {
+                    if (!port.IsOpen)
+                    {
+                        openPorts.Remove(port);
+                        return;
+                    }
+                    try
+                    {
+                        waiting = port.BytesToRead;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                if (waiting > seen)
+                {
+                    try
+                    {
+                        onDataReceived.Invoke(port, args);
+                        seen = port.IsOpen ? port.BytesToRead : 0;
+                    }
+                    catch (Exception e)
+                    {
+                        Console.Error.WriteLine(e);
+                        seen = 0;
+                    }
+                }
+                else
+                {
+                    seen = Math.Min(seen, waiting);
+                    Thread.Sleep(10);
+                }
+            }
+        }
+
+        private static void WatchDevices()
+        {
+            lock (openPorts)
+            {
+                if (deviceWatch != null)
+                {
+                    return;
+                }
+                deviceWatch = new Thread(SendDeviceChanges) { IsBackground = true };
+            }
+            deviceWatch.Start();
+        }
+
+        /// <summary>
+        /// Mono keeps HKEY_LOCAL_MACHINE as files; the devices are the services' Enum keys.
+        /// </summary>
+        private static string DeviceList()
+        {
+            string store = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH")
+                ?? Path.Combine(Path.GetDirectoryName(RuntimeEnvironment.SystemConfigurationFile), "..", "registry");
+            string list = "";
+            foreach (string service in services)
+            {
+                string file = Path.Combine(store, "LocalMachine", "system", "currentcontrolset", "services", service, "enum", "values.xml");
+                try
+                {
+                    list += File.ReadAllText(file);
+                }
+                catch (IOException)
+                {
+                }
+            }
+            return list;
+        }
+
+        private static void SendDeviceChanges()
+        {
+            string devices = DeviceList();
+            while (true)
+            {
+                Thread.Sleep(300);
+                string now = DeviceList();
+                if (now == devices)
+                {
+                    continue;
+                }
+                devices = now;
+                Type keyHandler = typeof(Microsoft.Win32.Registry).Assembly.GetType("Microsoft.Win32.KeyHandler");
+                lock (keyHandler)
+                {
+                    ((Hashtable)keyHandler.GetField("key_to_handler", Members).GetValue(null)).Clear();
+                    ((Hashtable)keyHandler.GetField("dir_to_handler", Members).GetValue(null)).Clear();
+                }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.IsHandleCreated)
+                    {
+                        SendMessage(form.Handle, WM_DEVICECHANGE, DBT_DEVNODES_CHANGED, 0);
+                    }
+                }
+            }
+        }
+    }
+}
