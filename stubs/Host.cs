@@ -153,6 +153,20 @@ namespace WinHost
             return list;
         }
 
+        /// <summary>
+        /// Mono keeps each registry key's values cached in the process; this forgets them, so that
+        /// what another process wrote since is read.
+        /// </summary>
+        public static void ClearRegistryCache()
+        {
+            Type keyHandler = typeof(Microsoft.Win32.Registry).Assembly.GetType("Microsoft.Win32.KeyHandler");
+            lock (keyHandler)
+            {
+                ((Hashtable)keyHandler.GetField("key_to_handler", Members).GetValue(null)).Clear();
+                ((Hashtable)keyHandler.GetField("dir_to_handler", Members).GetValue(null)).Clear();
+            }
+        }
+
         private static void SendDeviceChanges()
         {
             string devices = DeviceList();
@@ -165,12 +179,7 @@ namespace WinHost
                     continue;
                 }
                 devices = now;
-                Type keyHandler = typeof(Microsoft.Win32.Registry).Assembly.GetType("Microsoft.Win32.KeyHandler");
-                lock (keyHandler)
-                {
-                    ((Hashtable)keyHandler.GetField("key_to_handler", Members).GetValue(null)).Clear();
-                    ((Hashtable)keyHandler.GetField("dir_to_handler", Members).GetValue(null)).Clear();
-                }
+                ClearRegistryCache();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (form.IsHandleCreated)
