@@ -149,9 +149,17 @@ static class Scanner
     private static void ReadPort()
     {
         byte[] buffer = new byte[4096];
+        int n;
         while (true)
         {
-            int n = port.Read(buffer, 0, buffer.Length);
+            try
+            {
+                n = port.Read(buffer, 0, buffer.Length);
+            }
+            catch (IOException)
+            {
+                return; // socat has ended: the scanner is pulled out
+            }
             lock (input)
             {
                 input.AddRange(buffer.Take(n));

@@ -68,18 +68,28 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
-        /// Calls a form's method from a timer of its own, once: the driver's timer does not tick
-        /// while its own tick runs, so a dialog that the method opens is driven too.
+        /// Runs an action from a timer of its own, once: the driver's timer does not tick while its
+        /// own tick runs, so a dialog that the action opens is driven too.
         /// </summary>
-        public static void Later(object o, string name, params object[] args)
+        public static void Later(Action action)
         {
             Timer once = new Timer { Interval = 10 };
             once.Tick += (s, e) =>
             {
                 once.Dispose();
-                Call(o, name, args);
+                action();
             };
             once.Start();
+        }
+
+        /// <summary>
+        /// Types a path into a file dialog and presses its Open button.
+        /// </summary>
+        public static bool OpenFile(Form dialog, string path)
+        {
+            dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
+            return true;
         }
 
         /// <summary>

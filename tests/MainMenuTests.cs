@@ -21,7 +21,7 @@ namespace Scan_Utility.Tests
                 if (f is frmStartMenu && f.Text.EndsWith(model) && !skipped)
                 {
                     skipped = true;
-                    FormDriver.Later(f, "lblSkip_Click", f, null);
+                    FormDriver.Later(() => FormDriver.Call(f, "lblSkip_Click", f, null));
                 }
                 if (f.Text.EndsWith("Firmware Version")) return FormDriver.Answer(f, answers[answered++]);
                 if (f is frmMainMenu) { inspect((frmMainMenu)f); f.Close(); return true; }
@@ -121,7 +121,7 @@ namespace Scan_Utility.Tests
         {
             FormDriver driver = ShowMainMenu(new frmStartMenu(), m => m.bDevDiff = true, f =>
             {
-                if (Application.OpenForms.OfType<Form>().Any(o => o.GetType().Name == "MessageBoxForm")) return false;
+                if (!f.Enabled) return false;
                 f.Close();
                 return true;
             });
@@ -137,7 +137,7 @@ namespace Scan_Utility.Tests
             ShowMainMenu(start, m => { }, f =>
             {
                 if (f is frmHIDSetting) { reminder = f; ((Button)f.AcceptButton).PerformClick(); return true; }
-                if (f is frmMainMenu) { FormDriver.Later(f, "Close"); return true; }
+                if (f is frmMainMenu) { FormDriver.Later(f.Close); return true; }
                 return false;
             });
             Assert.NotNull(reminder);

@@ -44,7 +44,7 @@ namespace Scan_Utility.Tests
             using (new FormDriver(f =>
             {
                 if (f.Text == "Model Type") return FormDriver.Answer(f, ++models == 1 ? "Z-3272" : "Z-8182");
-                if (f is frmStartMenu && f.Text.EndsWith("Z-3272") && !clicked) { clicked = true; FormDriver.Later(f, "lblModelType_Click", f, null); }
+                if (f is frmStartMenu && f.Text.EndsWith("Z-3272") && !clicked) { clicked = true; FormDriver.Later(() => FormDriver.Call(f, "lblModelType_Click", f, null)); }
                 if (f is frmStartMenu && f.Text.EndsWith("Z-8182")) { shown = f.Text; f.Close(); return true; }
                 return false;
             }))
