@@ -381,11 +381,17 @@ static class Scanner
         byte[] frame;
         lock (input)
         {
-            if (!Monitor.Wait(input, 200) && input.Count == 0)
+            if (input.Count == 0 && !Monitor.Wait(input, 200))
             {
                 return;
             }
-            Monitor.Wait(input, 50);
+            while (input.Count < 2 || (input[1] == 0x57 && input.Count < input[0] + 2))
+            {
+                if (!Monitor.Wait(input, 50))
+                {
+                    break;
+                }
+            }
             if (input.Count >= 2 && input[1] == 0x57 && input.Count >= input[0] + 2)
             {
                 frame = input.Take(input[0] + 2).ToArray();
