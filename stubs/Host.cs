@@ -1,7 +1,7 @@
 // Stand-in for Windows host features that Debian's Mono lacks, the managed half of winhost.c:
 // SendMessage runs the target control's WndProc on its UI thread; DataReceived is raised while a
 // port is open and bytes wait; a change of the devices enumerated in Mono's registry clears Mono's
-// registry cache and sends WM_DEVICECHANGE (DBT_DEVNODES_CHANGED) to the open forms.
+// registry cache and posts WM_DEVICECHANGE (DBT_DEVNODES_CHANGED) to the open forms.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,19 +35,7 @@ namespace WinHost
             {
                 return IntPtr.Zero;
             }
-            Func<IntPtr> run = () =>
-            {
-                object[] args = { Message.Create(hwnd, msg, (IntPtr)wParam, (IntPtr)lParam) };
-                try
-                {
-                    wndProc.Invoke(target, args);
-                }
-                catch (TargetInvocationException e)
-                {
-                    Application.OnThreadException(e.InnerException);
-                }
-                return ((Message)args[0]).Result;
-            };
+            Func<IntPtr> run = () => RunWndProc(target, Message.Create(hwnd, msg, (IntPtr)wParam, (IntPtr)lParam));
             try
             {
                 return target.InvokeRequired ? (IntPtr)target.Invoke(run) : run();
@@ -56,6 +44,20 @@ namespace WinHost
             {
                 return IntPtr.Zero; // the window is gone
             }
+        }
+
+        private static IntPtr RunWndProc(Control target, Message message)
+        {
+            object[] args = { message };
+            try
+            {
+                wndProc.Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Application.OnThreadException(e.InnerException);
+            }
+            return ((Message)args[0]).Result;
         }
 
         public static void PortOpened(SerialPort port)
@@ -180,11 +182,17 @@ namespace WinHost
                 }
                 devices = now;
                 ClearRegistryCache();
+                // Posted rather than sent, so that a window whose thread is not running its message
+                // loop does not hold up the notices to the others.
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (form.IsHandleCreated)
+                    try
                     {
-                        SendMessage(form.Handle, WM_DEVICECHANGE, DBT_DEVNODES_CHANGED, 0);
+                        Message change = Message.Create(form.Handle, WM_DEVICECHANGE, (IntPtr)DBT_DEVNODES_CHANGED, IntPtr.Zero);
+                        form.BeginInvoke(new Action(() => RunWndProc(form, change)));
+                    }
+                    catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
+                    {
                     }
                 }
             }

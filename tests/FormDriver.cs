@@ -10,8 +10,8 @@ namespace Scan_Utility.Tests
     /// <summary>
     /// Plays the user: a timer on the test's UI thread hands each form that shows to a handler,
     /// until the handler says it has dealt with it, and closes message boxes, keeping their texts.
-    /// After a time limit it closes every form, so a test that waits for nothing fails instead of
-    /// hanging.
+    /// After a time limit it ends the program's message loops, so a test that waits for nothing
+    /// fails instead of hanging.
     /// </summary>
     sealed class FormDriver : IDisposable
     {
@@ -27,14 +27,20 @@ namespace Scan_Utility.Tests
             this.onForm = onForm;
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (watch.Elapsed.TotalSeconds > seconds)
                 {
-                    if (watch.Elapsed.TotalSeconds > seconds)
+                    TimedOut = true;
+                    timer.Stop();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        TimedOut = true;
                         f.Close();
                     }
-                    else if (!f.Visible || handled.Contains(f))
+                    Application.Exit();
+                    return;
+                }
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Visible || handled.Contains(f))
                     {
                     }
                     else if (f.GetType().Name == "MessageBoxForm")

@@ -44,7 +44,7 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
-        /// Waits for a line of the scanner's that starts with text; the UI thread keeps running.
+        /// Waits for a line of the scanner's that starts with text.
         /// </summary>
         public bool WaitFor(string text, int seconds = 20)
         {
@@ -62,7 +62,6 @@ namespace Scan_Utility.Tests
                 {
                     break;
                 }
-                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(50);
             }
             return false;
@@ -71,7 +70,10 @@ namespace Scan_Utility.Tests
         public void Dispose()
         {
             Scan("quit");
-            process.WaitForExit(10000);
+            if (!process.WaitForExit(10000))
+            {
+                process.Kill();
+            }
         }
     }
 }

@@ -1,0 +1,235 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Scan_Utility.Tests
+{
+    /// <summary>
+    /// The command UI and the device changes, against the scanner stand-in.
+    /// </summary>
+    public class CommandAndDeviceTests
+    {
+        private static FormDriver Run(Func<Form, bool> onForm, params string[] args)
+        {
+            FormDriver driver = new FormDriver(onForm, 60);
+            using (driver)
+            {
+                FormDriver.StartProgram(args);
+            }
+            Assert.False(driver.TimedOut, "timed out after: " + string.Join(" | ", driver.Messages));
+            return driver;
+        }
+
+        private static bool Close(Form f)
+        {
+            if (!f.Enabled)
+            {
+                return false;
+            }
+            FormDriver.Later(f.Close);
+            return true;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)FormDriver.Field(o, name);
+        }
+
+        [Fact]
+        public void CommandUiConnectsAndTalksToTheScanner()
+        {
+            frmMainMenu main = null;
+            string shown = null, port = null;
+            bool connected = false, typed = false, reopened = false;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "vcom"))
+            {
+                port = scanner.HostEnd;
+                Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
+                    if (f is frmStartMenu && !connected && Field<ComboBox>(f, "cmbCOM").Text == scanner.HostEnd)
+                    {
+                        connected = true;
+                        FormDriver.Later(Field<Button>(f, "btnConnect").PerformClick);
+                    }
+                    if (!(f is frmMainMenu)) return false;
+                    main = (frmMainMenu)f;
+                    TextBox received = Field<TextBox>(main, "txtReceive");
+                    if (!typed)
+                    {
+                        typed = true;
+                        scanner.Scan("4711");
+                        Field<TextBox>(main, "txtCommand").Text = "PING";
+                        main.btnSend.PerformClick();
+                    }
+                    if (!reopened && received.Text.Contains("4711"))
+                    {
+                        reopened = true;
+                        main.btnOpenClose.PerformClick();
+                        Assert.Equal("Open", main.btnOpenClose.Text);
+                        main.btnOpenClose.PerformClick();
+                        scanner.Scan("0815");
+                    }
+                    shown = received.Text;
+                    return received.Text.Contains("0815") && Close(f);
+                }, "command");
+                Assert.True(scanner.WaitFor("received PING", 0));
+            }
+            Assert.Equal("VCOM " + port + "    Z-5652 Ultra FW200207", Field<Label>(main, "lblConnect").Text);
+            Assert.Equal(0x0F, main.iVersionCheck);
+            Assert.Equal("Close", main.btnOpenClose.Text);
+            Assert.Equal("4711\r\n0815\r\n", shown);
+        }
+
+        [Fact]
+        public void CommandUiConnectsOnThePortOfTheRs232Dialog()
+        {
+            frmMainMenu main = null;
+            bool chosen = false, connected = false;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "rs232"))
+            {
+                Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
+                    if (f is frmStartMenu && f.Text.EndsWith("Ultra") && !chosen)
+                    {
+                        chosen = true;
+                        FormDriver.Later(() => Field<ComboBox>(f, "cmbConnectMode").Text = "RS232");
+                    }
+                    if (f.Text == "RS232 Setting") return FormDriver.Answer(f, scanner.HostEnd);
+                    if (f is frmStartMenu && chosen && !connected && Field<ComboBox>(f, "comboBoxPortName").Text == scanner.HostEnd)
+                    {
+                        connected = true;
+                        FormDriver.Later(Field<Button>(f, "btnConnect").PerformClick);
+                    }
+                    if (f is frmMainMenu) { main = (frmMainMenu)f; return Close(f); }
+                    return false;
+                }, "command");
+            }
+            Assert.Equal("Z-5652 Ultra", ModelOf(main));
+            Assert.Equal(9600, main.iRs232BaudRate);
+        }
+
+        private static string ModelOf(frmMainMenu main)
+        {
+            return Encoding.ASCII.GetString(main.DecoderConfig.config_ModelName).TrimEnd('\0');
+        }
+
+        [Fact]
+        public void PluggingTheScannerInRunsDetection()
+        {
+            ScannerProcess scanner = null;
+            bool scanned = false;
+            frmMainMenu main = null;
+            try
+            {
+                Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
+                    if (f is frmStartMenu && f.Text.EndsWith("Z-3272") && scanner == null)
+                    {
+                        scanner = new ScannerProcess("Z-3272", "vcom");
+                    }
+                    if (f is frmStartMenu && !scanned && Field<Label>(f, "lblConnectStatus").Text == English.ReadyToConnectDevice)
+                    {
+                        scanned = true;
+                        scanner.Scan("config");
+                    }
+                    if (f is frmMainMenu) { main = (frmMainMenu)f; return Close(f); }
+                    return false;
+                });
+            }
+            finally
+            {
+                scanner?.Dispose();
+            }
+            Assert.Equal("Z-3272", ModelOf(main));
+        }
+
+        [Fact]
+        public void TwoUsbScannersAskForOne()
+        {
+            using (new ScannerProcess("Z-3272", "vcom"))
+            using (new ScannerProcess("Z-3272", "hid"))
+            {
+                FormDriver driver = Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
+                    return f is frmStartMenu && f.Text.EndsWith("Z-3272") && Close(f);
+                });
+                Assert.Contains("Please use one USB device to connect host !", driver.Messages);
+            }
+        }
+
+        [Fact]
+        public void HidModeOfAnUltraAsksForVcomThenBackForHid()
+        {
+            int asked = 0;
+            bool closed = false;
+            Form reminder = null;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "hid"))
+            {
+                Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
+                    if (f is frmHIDSetting) { reminder = f; return Close(f); }
+                    if (f is frmVCOMSettings)
+                    {
+                        asked++;
+                        scanner.Scan("vcom");
+                        return Close(f);
+                    }
+                    if (f is frmStartMenu && asked == 1 && !closed && Field<PictureBox>(f, "picConnectBarcode").BackColor == System.Drawing.Color.Blue)
+                    {
+                        closed = true;
+                        FormDriver.Later(() => FormDriver.Call(f, "WndProc", Message.Create(f.Handle, 0x0112, (IntPtr)0xF060, IntPtr.Zero)));
+                    }
+                    return false;
+                });
+                Assert.True(scanner.WaitFor("switched to vcom", 0));
+            }
+            Assert.Equal(1, asked);
+            Assert.NotNull(reminder);
+        }
+
+        [Fact]
+        public void AnUpdateWaitingForThePulledOutScannerOpensItsPortWhenItIsBack()
+        {
+            ScannerProcess scanner = new ScannerProcess("Z-3272", "vcom");
+            ScannerProcess back = null;
+            bool scanned = false, sent = false;
+            try
+            {
+                FormDriver driver = Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
+                    if (f is frmStartMenu && !scanned && Field<Label>(f, "lblConnectStatus").Text == English.ReadyToConnectDevice)
+                    {
+                        scanned = true;
+                        scanner.Scan("config");
+                    }
+                    if (f is frmMainMenu && !sent)
+                    {
+                        sent = true;
+                        scanner.Dispose();
+                        FormDriver.Later(((frmMainMenu)f).btnSend.PerformClick);
+                    }
+                    if (f is frmFWUpdate)
+                    {
+                        back = new ScannerProcess("Z-3272", "vcom");
+                        back.Scan("update");
+                        return true;
+                    }
+                    return f is frmMainMenu && back != null && back.WaitFor("configuration written", 0) && Close(f);
+                });
+                Assert.Contains(English.UpdateCompleted, driver.Messages);
+            }
+            finally
+            {
+                back?.Dispose();
+            }
+        }
+    }
+}
