@@ -22,15 +22,6 @@ namespace Scan_Utility.Tests
             return driver;
         }
 
-        private static bool Close(Form f)
-        {
-            if (!f.Enabled)
-            {
-                return false;
-            }
-            FormDriver.Later(f.Close);
-            return true;
-        }
 
         private static T Field<T>(object o, string name)
         {
@@ -73,7 +64,7 @@ namespace Scan_Utility.Tests
                         scanner.Scan("0815");
                     }
                     shown = received.Text;
-                    return received.Text.Contains("0815") && Close(f);
+                    return received.Text.Contains("0815") && FormDriver.CloseWhenIdle(f);
                 }, "command");
                 Assert.True(scanner.WaitFor("received PING", 0));
             }
@@ -104,7 +95,7 @@ namespace Scan_Utility.Tests
                         connected = true;
                         FormDriver.Later(Field<Button>(f, "btnConnect").PerformClick);
                     }
-                    if (f is frmMainMenu) { main = (frmMainMenu)f; return Close(f); }
+                    if (f is frmMainMenu) { main = (frmMainMenu)f; return FormDriver.CloseWhenIdle(f); }
                     return false;
                 }, "command");
             }
@@ -137,7 +128,7 @@ namespace Scan_Utility.Tests
                         scanned = true;
                         scanner.Scan("config");
                     }
-                    if (f is frmMainMenu) { main = (frmMainMenu)f; return Close(f); }
+                    if (f is frmMainMenu) { main = (frmMainMenu)f; return FormDriver.CloseWhenIdle(f); }
                     return false;
                 });
             }
@@ -157,7 +148,7 @@ namespace Scan_Utility.Tests
                 FormDriver driver = Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
-                    return f is frmStartMenu && f.Text.EndsWith("Z-3272") && Close(f);
+                    return f is frmStartMenu && f.Text.EndsWith("Z-3272") && FormDriver.CloseWhenIdle(f);
                 });
                 Assert.Contains("Please use one USB device to connect host !", driver.Messages);
             }
@@ -174,12 +165,12 @@ namespace Scan_Utility.Tests
                 Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
-                    if (f is frmHIDSetting) { reminder = f; return Close(f); }
+                    if (f is frmHIDSetting) { reminder = f; return FormDriver.CloseWhenIdle(f); }
                     if (f is frmVCOMSettings)
                     {
                         asked++;
                         scanner.Scan("vcom");
-                        return Close(f);
+                        return FormDriver.CloseWhenIdle(f);
                     }
                     if (f is frmStartMenu && asked == 1 && !closed && Field<PictureBox>(f, "picConnectBarcode").BackColor == System.Drawing.Color.Blue)
                     {
@@ -222,7 +213,7 @@ namespace Scan_Utility.Tests
                         back.Scan("update");
                         return true;
                     }
-                    return f is frmMainMenu && back != null && back.WaitFor("configuration written", 0) && Close(f);
+                    return f is frmMainMenu && back != null && back.WaitFor("configuration written", 0) && FormDriver.CloseWhenIdle(f);
                 });
                 Assert.Contains(English.UpdateCompleted, driver.Messages);
             }

@@ -89,6 +89,19 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
+        /// Closes a window once no dialog of its is open: Mono does not close a disabled window.
+        /// </summary>
+        public static bool CloseWhenIdle(Form f)
+        {
+            if (!f.Enabled)
+            {
+                return false;
+            }
+            Later(f.Close);
+            return true;
+        }
+
+        /// <summary>
         /// Types a path into a file dialog and presses its Open button.
         /// </summary>
         public static bool OpenFile(Form dialog, string path)

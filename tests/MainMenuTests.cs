@@ -119,12 +119,7 @@ namespace Scan_Utility.Tests
         [Fact]
         public void ADifferentDeviceModelIsToldOnceWhenTheWindowOpens()
         {
-            FormDriver driver = ShowMainMenu(new frmStartMenu(), m => m.bDevDiff = true, f =>
-            {
-                if (!f.Enabled) return false;
-                f.Close();
-                return true;
-            });
+            FormDriver driver = ShowMainMenu(new frmStartMenu(), m => m.bDevDiff = true, FormDriver.CloseWhenIdle);
             Assert.Single(driver.Messages);
         }
 
@@ -137,7 +132,7 @@ namespace Scan_Utility.Tests
             ShowMainMenu(start, m => { }, f =>
             {
                 if (f is frmHIDSetting) { reminder = f; ((Button)f.AcceptButton).PerformClick(); return true; }
-                if (f is frmMainMenu) { FormDriver.Later(f.Close); return true; }
+                if (f is frmMainMenu) return FormDriver.CloseWhenIdle(f);
                 return false;
             });
             Assert.NotNull(reminder);

@@ -39,18 +39,6 @@ namespace Scan_Utility.Tests
             return driver;
         }
 
-        /// <summary>
-        /// Closes a window once no dialog of its is open: Mono does not close a disabled window.
-        /// </summary>
-        private static bool Close(Form f)
-        {
-            if (!f.Enabled)
-            {
-                return false;
-            }
-            FormDriver.Later(f.Close);
-            return true;
-        }
 
         [Fact]
         public void UsbVcomReadsTheScannersBlockIntoTheMainWindow()
@@ -63,7 +51,7 @@ namespace Scan_Utility.Tests
                 {
                     main = m;
                     progress = ((ProgressBar)FormDriver.Field(m.fStartMenu, "pgbConnectStatus")).Value;
-                    return Close(m);
+                    return FormDriver.CloseWhenIdle(m);
                 });
             }
             Assert.Equal("Z-5652 Ultra", Encoding.ASCII.GetString(main.DecoderConfig.config_ModelName).TrimEnd('\0'));
@@ -82,7 +70,7 @@ namespace Scan_Utility.Tests
             bool chosen = false;
             using (ScannerProcess scanner = new ScannerProcess("Z-3272", "rs232"))
             {
-                ReadFromScanner(scanner, "Z-3272", m => { main = m; return Close(m); }, f =>
+                ReadFromScanner(scanner, "Z-3272", m => { main = m; return FormDriver.CloseWhenIdle(m); }, f =>
                 {
                     if (f is frmStartMenu && f.Text.EndsWith("Z-3272") && !chosen)
                     {
@@ -122,12 +110,12 @@ namespace Scan_Utility.Tests
                         m.DecoderConfig.BEEP_FREQ = 3800;
                         FormDriver.Later(m.btnSend.PerformClick);
                     }
-                    return scanner.WaitFor("configuration written", 0) && Close(m);
+                    return scanner.WaitFor("configuration written", 0) && FormDriver.CloseWhenIdle(m);
                 }, f => f is frmFWUpdate && Scan(scanner, "update"));
                 Assert.Contains(English.UpdateCompleted, driver.Messages);
 
                 frmMainMenu next = null;
-                ReadFromScanner(scanner, "Z-3272", m => { next = m; return Close(m); });
+                ReadFromScanner(scanner, "Z-3272", m => { next = m; return FormDriver.CloseWhenIdle(m); });
                 Assert.Equal(3800, next.DecoderConfig.BEEP_FREQ);
             }
         }
@@ -173,7 +161,7 @@ namespace Scan_Utility.Tests
                         started = true;
                         FormDriver.Later(((ToolStripMenuItem)FormDriver.Field(m, "mnItmFWUpdate")).PerformClick);
                     }
-                    return scanner.WaitFor("firmware updated", 0) && Close(m);
+                    return scanner.WaitFor("firmware updated", 0) && FormDriver.CloseWhenIdle(m);
                 }, f => f.Text == "Open" ? FormDriver.OpenFile(f, file) : f is frmFWUpdate && Scan(scanner, "update"));
                 Assert.True(scanner.WaitFor("firmware updated to FW200300"));
                 Assert.Equal(warnings.Concat(new[] { English.UpdateCompleted }), driver.Messages);
@@ -205,7 +193,7 @@ namespace Scan_Utility.Tests
                         m.cmbComPort.Text = scanner.HostEnd;
                         FormDriver.Later(m.btnSend.PerformClick);
                     }
-                    return f is frmMainMenu && scanner.WaitFor("configuration refused", 0) && driver.Messages.Count > 0 && Close(f);
+                    return f is frmMainMenu && scanner.WaitFor("configuration refused", 0) && driver.Messages.Count > 0 && FormDriver.CloseWhenIdle(f);
                 }, 60);
                 using (driver)
                 {
