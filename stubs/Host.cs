@@ -1,7 +1,8 @@
 // Stand-in for Windows host features that Debian's Mono lacks, the managed half of winhost.c:
 // SendMessage runs the target control's WndProc on its UI thread; DataReceived is raised while a
 // port is open and bytes wait; a change of the devices enumerated in Mono's registry clears Mono's
-// registry cache and posts WM_DEVICECHANGE (DBT_DEVNODES_CHANGED) to the open forms.
+// registry cache and posts WM_DEVICECHANGE (DBT_DEVNODES_CHANGED) to the open forms; a thread's
+// message loop ends once its main window is gone, even when that window closed while a dialog ran.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,6 +44,23 @@ namespace WinHost
             catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
             {
                 return IntPtr.Zero; // the window is gone
+            }
+        }
+
+        /// <summary>
+        /// Windows hands the quit message of a main window closed while a dialog runs on to the
+        /// loop around the dialog; Mono's dialog loop keeps it, and the thread's loop then waits for
+        /// a window that is gone. Once a dialog's loop has ended, such a loop is ended here.
+        /// </summary>
+        public static void ModalLoopEnded()
+        {
+            Type thread = typeof(Application).GetNestedType("MWFThread", Members);
+            object current = thread.GetProperty("Current", Members).GetValue(null);
+            ApplicationContext context = (ApplicationContext)thread.GetProperty("Context", Members).GetValue(current);
+            if (context != null && context.MainForm != null && context.MainForm.IsDisposed)
+            {
+                context.MainForm = null; // the quit message then goes to the thread, not the window
+                context.ExitThread();
             }
         }
 

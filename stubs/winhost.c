@@ -5,7 +5,9 @@
  * - SerialPort.Open is watched, and the opened port handed to WinHost.Host.PortOpened, which raises
  *   DataReceived and notices device changes;
  * - MonoPosixHelper's set_signal, which takes a port without modem lines (a pseudo-terminal) as
- *   success instead of failing Open.
+ *   success instead of failing Open;
+ * - the end of a dialog's message loop (Mono's Application.RunLoop with Modal true) is handed to
+ *   WinHost.Host.ModalLoopEnded, which ends the thread's loop once its main window is gone.
  * The program's own code does not name it.
  */
 #define _GNU_SOURCE
@@ -76,11 +78,22 @@ static MonoProfilerCallInstrumentationFlags filter(MonoProfiler *prof, MonoMetho
         && strcmp(mono_class_get_name(klass), "SerialPort") == 0
         && strcmp(mono_class_get_namespace(klass), "System.IO.Ports") == 0)
         return MONO_PROFILER_CALL_INSTRUMENTATION_LEAVE | MONO_PROFILER_CALL_INSTRUMENTATION_LEAVE_CONTEXT;
+    if (strcmp(mono_method_get_name(method), "RunLoop") == 0
+        && strcmp(mono_class_get_name(klass), "Application") == 0
+        && strcmp(mono_class_get_namespace(klass), "System.Windows.Forms") == 0)
+        return MONO_PROFILER_CALL_INSTRUMENTATION_LEAVE | MONO_PROFILER_CALL_INSTRUMENTATION_LEAVE_CONTEXT;
     return MONO_PROFILER_CALL_INSTRUMENTATION_NONE;
 }
 
-static void port_opened(MonoProfiler *prof, MonoMethod *method, MonoProfilerCallContext *context)
+static void method_left(MonoProfiler *prof, MonoMethod *method, MonoProfilerCallContext *context)
 {
+    if (strcmp(mono_method_get_name(method), "RunLoop") == 0) {
+        char *modal = mono_profiler_call_context_get_argument(context, 0);
+        if (*modal)
+            call_host("ModalLoopEnded", 0, NULL);
+        mono_profiler_call_context_free_buffer(modal);
+        return;
+    }
     void *self = mono_profiler_call_context_get_this(context);
     void *args[] = { *(MonoObject **)self };
     mono_profiler_call_context_free_buffer(self);
@@ -102,5 +115,5 @@ void mono_profiler_init_winhost(const char *desc)
     MonoProfilerHandle handle = mono_profiler_create(&profiler);
     mono_profiler_enable_call_context_introspection();
     mono_profiler_set_call_instrumentation_filter_callback(handle, filter);
-    mono_profiler_set_method_leave_callback(handle, port_opened);
+    mono_profiler_set_method_leave_callback(handle, method_left);
 }

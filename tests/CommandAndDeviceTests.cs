@@ -140,6 +140,16 @@ namespace Scan_Utility.Tests
         }
 
         [Fact]
+        public void CommandUiRefusesAScannerFoundOnlyAsHid()
+        {
+            using (new ScannerProcess("Z-5652 Ultra", "hid"))
+            {
+                FormDriver driver = Run(f => false, "command");
+                Assert.Contains("Please use VCOM interface, thanks!", driver.Messages);
+            }
+        }
+
+        [Fact]
         public void TwoUsbScannersAskForOne()
         {
             using (new ScannerProcess("Z-3272", "vcom"))
