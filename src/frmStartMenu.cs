@@ -488,6 +488,7 @@ namespace Scan_Utility
                 {
                     MessageBox.Show("Get version fail");
                     Application.Exit();
+                    return;
                 }
 
                 byte[] arymodelName = null;
@@ -502,6 +503,7 @@ namespace Scan_Utility
                 {
                     MessageBox.Show("Get model name fail");
                     Application.Exit();
+                    return;
                 }
 
                 // DataReceived is attached only after the version and model-name commands have

@@ -4,7 +4,8 @@
 // port. It holds the chosen model's configuration block, laid out by the program's own classes,
 // and answers the program's exchanges: the configuration block, updates and command frames. What a
 // user does at the scanner is typed on standard input, one line a scan: config [bytes], update,
-// vcom, hid, quit, or any other line, sent as a scanned barcode.
+// vcom, hid, off (it no longer answers, as if switched off), quit, or any other line, sent as a
+// scanned barcode.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -31,6 +32,7 @@ static class Scanner
     private static string mode;
     private static string hostEnd;
     private static FileStream port;
+    private static volatile bool off;
     private static readonly List<byte> input = new List<byte>();
     private static readonly Queue<string> scans = new Queue<string>();
 
@@ -63,6 +65,10 @@ static class Scanner
             if (line == "vcom" || line == "hid")
             {
                 Switch(line);
+            }
+            else if (line == "off")
+            {
+                off = true;
             }
             else
             {
@@ -159,6 +165,10 @@ static class Scanner
             catch (IOException)
             {
                 return; // socat has ended: the scanner is pulled out
+            }
+            if (off)
+            {
+                continue;
             }
             lock (input)
             {

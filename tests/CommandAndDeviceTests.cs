@@ -140,6 +140,27 @@ namespace Scan_Utility.Tests
         }
 
         [Fact]
+        public void CommandUiSaysGetVersionFailWhenTheScannerDoesNotAnswer()
+        {
+            bool connected = false;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "vcom"))
+            {
+                scanner.Scan("off");
+                FormDriver driver = Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
+                    if (f is frmStartMenu && !connected && Field<ComboBox>(f, "cmbCOM").Text == scanner.HostEnd)
+                    {
+                        connected = true;
+                        FormDriver.Later(Field<Button>(f, "btnConnect").PerformClick);
+                    }
+                    return false;
+                }, "command");
+                Assert.Equal(new[] { "Get version fail" }, driver.Messages);
+            }
+        }
+
+        [Fact]
         public void CommandUiRefusesAScannerFoundOnlyAsHid()
         {
             using (new ScannerProcess("Z-5652 Ultra", "hid"))
