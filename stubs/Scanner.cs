@@ -80,6 +80,7 @@ static class Scanner
         }
         Enumerate(false);
         socat.Kill();
+        Directory.Delete(dir, true);
         return 0;
     }
 
