@@ -3,6 +3,7 @@
 // port is open and bytes wait; a change of the devices enumerated in Mono's registry clears Mono's
 // registry cache and posts WM_DEVICECHANGE (DBT_DEVNODES_CHANGED) to the open forms; a thread's
 // message loop ends once its main window is gone, even when that window closed while a dialog ran.
+// Reset gives a program started again in the same process what a new process would see.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,7 +27,9 @@ namespace WinHost
         private static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", Members);
         private static readonly MethodInfo onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived", Members, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
         private static readonly HashSet<SerialPort> openPorts = new HashSet<SerialPort>();
+        private static readonly object watchLock = new object();
         private static Thread deviceWatch;
+        private static string devices;
 
         public static IntPtr SendMessage(IntPtr hwnd, int msg, int wParam, int lParam)
         {
@@ -174,6 +177,20 @@ namespace WinHost
         }
 
         /// <summary>
+        /// A new process starts with nothing cached and no device change pending. A host that runs
+        /// the program more than once in one process (the tests) calls this before each start, so
+        /// that the program sees the devices enumerated now, as a new process would.
+        /// </summary>
+        public static void Reset()
+        {
+            lock (watchLock)
+            {
+                devices = DeviceList();
+                ClearRegistryCache();
+            }
+        }
+
+        /// <summary>
         /// Mono keeps each registry key's values cached in the process; this forgets them, so that
         /// what another process wrote since is read.
         /// </summary>
@@ -189,25 +206,38 @@ namespace WinHost
 
         private static void SendDeviceChanges()
         {
-            string devices = DeviceList();
+            lock (watchLock)
+            {
+                devices = devices ?? DeviceList();
+            }
             while (true)
             {
                 Thread.Sleep(300);
-                string now = DeviceList();
-                if (now == devices)
+                lock (watchLock)
                 {
-                    continue;
+                    string now = DeviceList();
+                    if (now == devices)
+                    {
+                        continue;
+                    }
+                    devices = now;
+                    ClearRegistryCache();
                 }
-                devices = now;
-                ClearRegistryCache();
                 // Posted rather than sent, so that a window whose thread is not running its message
-                // loop does not hold up the notices to the others.
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                // loop does not hold up the notices to the others. A window destroyed before its
+                // notice runs gets none, as on Windows.
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed).ToList())
                 {
                     try
                     {
                         Message change = Message.Create(form.Handle, WM_DEVICECHANGE, (IntPtr)DBT_DEVNODES_CHANGED, IntPtr.Zero);
-                        form.BeginInvoke(new Action(() => RunWndProc(form, change)));
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            if (!form.IsDisposed)
+                            {
+                                RunWndProc(form, change);
+                            }
+                        }));
                     }
                     catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
                     {
