@@ -250,6 +250,7 @@ namespace Scan_Utility.Tests
             }
             finally
             {
+                scanner.Dispose();
                 back?.Dispose();
             }
         }

@@ -8,10 +8,10 @@ using System.Windows.Forms;
 namespace Scan_Utility.Tests
 {
     /// <summary>
-    /// Plays the user: a timer on the test's UI thread hands each form that shows to a handler,
-    /// until the handler says it has dealt with it, and closes message boxes, keeping their texts.
-    /// After a time limit it ends the program's message loops, so a test that waits for nothing
-    /// fails instead of hanging.
+    /// Plays the user: a timer on the test's UI thread hands each form that shows, and that no
+    /// dialog blocks, to a handler, until the handler says it has dealt with it, and closes message
+    /// boxes, keeping their texts. After a time limit it ends the program's message loops, so a
+    /// test that waits for nothing fails instead of hanging.
     /// </summary>
     sealed class FormDriver : IDisposable
     {
@@ -29,18 +29,21 @@ namespace Scan_Utility.Tests
             {
                 if (watch.Elapsed.TotalSeconds > seconds)
                 {
+                    // Each tick runs in the innermost loop and ends it, until the program returns.
+                    // Mono posts the quit to the main window: one that is already gone is first
+                    // taken from the thread, as the host stand-in does after a dialog.
                     TimedOut = true;
-                    timer.Stop();
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed).ToList())
                     {
                         f.Close();
                     }
+                    Host()?.GetMethod("ModalLoopEnded").Invoke(null, null);
                     Application.Exit();
                     return;
                 }
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!f.Visible || handled.Contains(f))
+                    if (f.IsDisposed || !f.Visible || !f.Enabled || handled.Contains(f))
                     {
                     }
                     else if (f.GetType().Name == "MessageBoxForm")
@@ -130,10 +133,21 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
+        /// The host stand-in (WinHost.Host), once the program has called it in this process.
+        /// </summary>
+        private static Type Host()
+        {
+            Assembly host = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "WinHost");
+            return host?.GetType("WinHost.Host");
+        }
+
+        /// <summary>
         /// Starts the program as its command line does, on this thread, and returns when it ends.
+        /// The host stand-in is reset first, so the program sees the devices as a new process would.
         /// </summary>
         public static void StartProgram(params string[] args)
         {
+            Host()?.GetMethod("Reset").Invoke(null, null);
             clsUI.UIType = (byte)UI_TYPE.UTILITY;
             clsUI.aryStrConnectMode[0] = "USB";
             typeof(frmStartMenu).Assembly.EntryPoint.Invoke(null, new object[] { args });

@@ -69,6 +69,10 @@ namespace Scan_Utility.Tests
 
         public void Dispose()
         {
+            if (process.HasExited)
+            {
+                return;
+            }
             Scan("quit");
             if (!process.WaitForExit(10000))
             {
