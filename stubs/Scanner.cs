@@ -52,8 +52,11 @@ static class Scanner
         {
             Thread.Sleep(50);
         }
-        port = new FileStream(dir + "/device", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-        new Thread(ReadPort) { IsBackground = true }.Start();
+        // Reading and writing have a stream each: two threads on one FileStream share its buffer,
+        // and a read flushing it while a write does sends the bytes twice.
+        port = new FileStream(dir + "/device", FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+        FileStream reading = new FileStream(dir + "/device", FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+        new Thread(() => ReadPort(reading)) { IsBackground = true }.Start();
         new Thread(Serve) { IsBackground = true }.Start();
         mode = args[1];
         Enumerate(true);
@@ -153,7 +156,7 @@ static class Scanner
         Console.WriteLine("switched to " + mode);
     }
 
-    private static void ReadPort()
+    private static void ReadPort(FileStream reading)
     {
         byte[] buffer = new byte[4096];
         int n;
@@ -161,7 +164,7 @@ static class Scanner
         {
             try
             {
-                n = port.Read(buffer, 0, buffer.Length);
+                n = reading.Read(buffer, 0, buffer.Length);
             }
             catch (IOException)
             {
