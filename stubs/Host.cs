@@ -226,7 +226,7 @@ namespace WinHost
                 // Posted rather than sent, so that a window whose thread is not running its message
                 // loop does not hold up the notices to the others. A window destroyed before its
                 // notice runs gets none, as on Windows.
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     try
                     {

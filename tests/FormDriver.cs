@@ -92,14 +92,11 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
-        /// Closes a window once no dialog of its is open: Mono does not close a disabled window.
+        /// Closes a window after the handler has returned. The driver hands on only windows that no
+        /// dialog blocks, so the window is enabled: Mono does not close a disabled window.
         /// </summary>
         public static bool CloseWhenIdle(Form f)
         {
-            if (!f.Enabled)
-            {
-                return false;
-            }
             Later(f.Close);
             return true;
         }
