@@ -11,18 +11,6 @@ namespace Scan_Utility.Tests
     /// </summary>
     public class CommandAndDeviceTests
     {
-        private static FormDriver Run(Func<Form, bool> onForm, params string[] args)
-        {
-            FormDriver driver = new FormDriver(onForm, 60);
-            using (driver)
-            {
-                FormDriver.StartProgram(args);
-            }
-            Assert.False(driver.TimedOut, "timed out after: " + string.Join(" | ", driver.Messages));
-            return driver;
-        }
-
-
         private static T Field<T>(object o, string name)
         {
             return (T)FormDriver.Field(o, name);
@@ -37,7 +25,7 @@ namespace Scan_Utility.Tests
             using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "vcom"))
             {
                 port = scanner.HostEnd;
-                Run(f =>
+                FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
                     if (f is frmStartMenu && !connected && Field<ComboBox>(f, "cmbCOM").Text == scanner.HostEnd)
@@ -81,7 +69,7 @@ namespace Scan_Utility.Tests
             bool chosen = false, connected = false;
             using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "rs232"))
             {
-                Run(f =>
+                FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
                     if (f is frmStartMenu && f.Text.EndsWith("Ultra") && !chosen)
@@ -116,7 +104,7 @@ namespace Scan_Utility.Tests
             frmMainMenu main = null;
             try
             {
-                Run(f =>
+                FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
                     if (f is frmStartMenu && f.Text.EndsWith("Z-3272") && scanner == null)
@@ -146,7 +134,7 @@ namespace Scan_Utility.Tests
             using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "vcom"))
             {
                 scanner.Scan("off");
-                FormDriver driver = Run(f =>
+                FormDriver driver = FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
                     if (f is frmStartMenu && !connected && Field<ComboBox>(f, "cmbCOM").Text == scanner.HostEnd)
@@ -165,7 +153,7 @@ namespace Scan_Utility.Tests
         {
             using (new ScannerProcess("Z-5652 Ultra", "hid"))
             {
-                FormDriver driver = Run(f => false, "command");
+                FormDriver driver = FormDriver.Run(f => false, "command");
                 Assert.Contains("Please use VCOM interface, thanks!", driver.Messages);
             }
         }
@@ -176,7 +164,7 @@ namespace Scan_Utility.Tests
             using (new ScannerProcess("Z-3272", "vcom"))
             using (new ScannerProcess("Z-3272", "hid"))
             {
-                FormDriver driver = Run(f =>
+                FormDriver driver = FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
                     return f is frmStartMenu && f.Text.EndsWith("Z-3272") && FormDriver.CloseWhenIdle(f);
@@ -193,7 +181,7 @@ namespace Scan_Utility.Tests
             Form reminder = null;
             using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "hid"))
             {
-                Run(f =>
+                FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
                     if (f is frmHIDSetting) { reminder = f; return FormDriver.CloseWhenIdle(f); }
@@ -224,7 +212,7 @@ namespace Scan_Utility.Tests
             bool scanned = false, sent = false;
             try
             {
-                FormDriver driver = Run(f =>
+                FormDriver driver = FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
                     if (f is frmStartMenu && !scanned && Field<Label>(f, "lblConnectStatus").Text == English.ReadyToConnectDevice)

@@ -130,6 +130,20 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
+        /// Starts the program with a driver that gives it 60 s, and fails the test if they run out.
+        /// </summary>
+        public static FormDriver Run(Func<Form, bool> onForm, params string[] args)
+        {
+            FormDriver driver = new FormDriver(onForm, 60);
+            using (driver)
+            {
+                StartProgram(args);
+            }
+            Xunit.Assert.False(driver.TimedOut, "timed out after: " + string.Join(" | ", driver.Messages));
+            return driver;
+        }
+
+        /// <summary>
         /// The host stand-in (WinHost.Host), once the program has called it in this process.
         /// </summary>
         private static Type Host()

@@ -20,7 +20,7 @@ namespace Scan_Utility.Tests
         private static FormDriver ReadFromScanner(ScannerProcess scanner, string model, Func<frmMainMenu, bool> onMain, Func<Form, bool> onOther = null)
         {
             bool scanned = false;
-            FormDriver driver = new FormDriver(f =>
+            return FormDriver.Run(f =>
             {
                 if (f.Text == "Model Type") return FormDriver.Answer(f, model);
                 if (f is frmStartMenu && !scanned && ((Label)FormDriver.Field(f, "lblConnectStatus")).Text == English.ReadyToConnectDevice)
@@ -30,13 +30,7 @@ namespace Scan_Utility.Tests
                 }
                 if (f is frmMainMenu) return onMain((frmMainMenu)f);
                 return onOther != null && onOther(f);
-            }, 60);
-            using (driver)
-            {
-                FormDriver.StartProgram();
-            }
-            Assert.False(driver.TimedOut, "timed out after: " + string.Join(" | ", driver.Messages));
-            return driver;
+            });
         }
 
 
