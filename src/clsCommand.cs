@@ -253,7 +253,8 @@ namespace Scan_Utility
 
         /// <summary>
         /// When true, the next SSI_Write expects the short fixed-form reply instead of a
-        /// length-prefixed frame. It is reset only when that reply is found.
+        /// length-prefixed frame. SetSleep resets it after that write, whether or not the reply
+        /// came.
         /// </summary>
         bool setCMD = false;
         public bool SetSleep()
@@ -263,6 +264,7 @@ namespace Scan_Utility
 
             // new byte[0x01] is a single zero data byte.
             SSI_Write(ID_0B, CMD_SleepWakeUp, new byte[0x01]);
+            setCMD = false;
 
             byte[] sleep = new byte[] { (byte)SOURCE_TEXT.Device, ID_A0, 0xEC, 0xFE, 0x74 };
 
@@ -543,15 +545,21 @@ namespace Scan_Utility
                 else
                 {
                     // In normal mode the first byte is taken as the frame length. If it equals the
-                    // Device source byte, nothing is read or stored and the method returns with
-                    // aryReceiveData null.
-                    if (Length != (byte)SOURCE_TEXT.Device)
+                    // Device source byte, or is shorter than the four header bytes, nothing is read
+                    // or stored and the method returns with aryReceiveData null.
+                    if (Length != (byte)SOURCE_TEXT.Device && Length >= (byte)SSI.DATA)
                     {
                         byte[] cmd_2 = new byte[Length + 0x02];
                         cmd_2[0] = Length;
 
-                        //Read new packet.
-                        spt.Read(cmd_2, 1, cmd_2.Length - 1);
+                        //Read new packet. Read returns only what has arrived so far, so the rest
+                        //of the frame is waited for, up to another 500 ms.
+                        int iRead = 1 + spt.Read(cmd_2, 1, cmd_2.Length - 1);
+                        for (int iWait = 0; iRead < cmd_2.Length && iWait < 50; iWait++)
+                        {
+                            Thread.Sleep(10);
+                            iRead += spt.BytesToRead > 0 ? spt.Read(cmd_2, iRead, cmd_2.Length - iRead) : 0;
+                        }
                         // Drops anything after this frame so the next command starts with an empty
                         // input buffer.
                         spt.DiscardInBuffer();

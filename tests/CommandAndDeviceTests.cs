@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -146,6 +150,69 @@ namespace Scan_Utility.Tests
                 }, "command");
                 Assert.Equal(new[] { "Get version fail" }, driver.Messages);
             }
+        }
+
+        /// <summary>
+        /// Command frames on a port open to the scanner, as the command UI sends them; the message
+        /// boxes they show are kept.
+        /// </summary>
+        private static FormDriver SendCommands(ScannerProcess scanner, Action<clsCommand> send)
+        {
+            using (SerialPort port = new SerialPort(scanner.HostEnd))
+            using (FormDriver driver = new FormDriver(f => false))
+            {
+                port.Open();
+                send(new clsCommand(port, new ProgressBar()));
+                return driver;
+            }
+        }
+
+        private static string Text(byte[] reply)
+        {
+            return Encoding.ASCII.GetString(reply).TrimEnd('\0');
+        }
+
+        [Fact]
+        public void AnUnansweredSleepCommandLeavesTheNextReplyReadAsAFrame()
+        {
+            byte[] version = null;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Plus", "vcom"))
+            {
+                SendCommands(scanner, command =>
+                {
+                    Assert.False(command.SetSleep());
+                    version = command.aryGetVersion();
+                });
+            }
+            Assert.Equal("FW200207", Text(version));
+        }
+
+        [Fact]
+        public void AReplyIsReadWholeWhenItComesInPartsAndLineNoiseIsNoReply()
+        {
+            byte mode = 0;
+            byte[] version = null;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "vcom"))
+            {
+                FormDriver driver = SendCommands(scanner, command =>
+                {
+                    // The stand-in does not answer the scan mode: its reply, 05 52 0E 0D 02 and the
+                    // checksum FF 8C, comes from here, the rest of it while the program reads.
+                    scanner.Send(new byte[] { 0x05, 0x52, 0x0E });
+                    new Thread(() =>
+                    {
+                        Thread.Sleep(300);
+                        scanner.Send(new byte[] { 0x0D, 0x02, 0xFF, 0x8C });
+                    }).Start();
+                    mode = command.iGetScanMode();
+                    scanner.Send(new byte[] { 0x01 });
+                    command.aryGetVersion();
+                    version = command.aryGetVersion();
+                });
+                Assert.Empty(driver.Messages);
+            }
+            Assert.Equal(0x02, mode);
+            Assert.Equal("FW200207", Text(version));
         }
 
         [Fact]

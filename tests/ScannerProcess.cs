@@ -44,6 +44,17 @@ namespace Scan_Utility.Tests
         }
 
         /// <summary>
+        /// Bytes that reach the program as if the scanner had sent them.
+        /// </summary>
+        public void Send(byte[] bytes)
+        {
+            using (FileStream device = new FileStream(Path.Combine(Path.GetDirectoryName(HostEnd), "device"), FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
+            {
+                device.Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        /// <summary>
         /// Waits for a line of the scanner's that starts with text.
         /// </summary>
         public bool WaitFor(string text, int seconds = 20)
