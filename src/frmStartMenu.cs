@@ -1182,16 +1182,20 @@ namespace Scan_Utility
                             {
                                 MessageBox.Show("The Device is Disconnected");
 
-                                // Z-XXXX UI時的處理
-                                if (clsUI.UIType == (int)UI_TYPE.COMMAND)
+                                // The main menu exists only once a device has been read or connected.
+                                if (main != null)
                                 {
-                                    // The handler is detached so the removed port no longer raises
-                                    // DataReceived into the main menu.
-                                    main.EZCommand.spt.DataReceived -= new SerialDataReceivedEventHandler(main.DataReceived);
+                                    // Z-XXXX UI時的處理
+                                    if (clsUI.UIType == (int)UI_TYPE.COMMAND)
+                                    {
+                                        // The handler is detached so the removed port no longer
+                                        // raises DataReceived into the main menu.
+                                        main.EZCommand.spt.DataReceived -= new SerialDataReceivedEventHandler(main.DataReceived);
+                                    }
+                                    main.btnOpenClose.Text = "Open"; // 修正Com已不存在，但仍卡Close
+                                    main.btnSend.Enabled = false; // 拔除AP仍可傳送指令
+                                    main.cmbComPort.Enabled = true; // can't receive DataReceive event and lock DataReceive thread
                                 }
-                                main.btnOpenClose.Text = "Open"; // 修正Com已不存在，但仍卡Close
-                                main.btnSend.Enabled = false; // 拔除AP仍可傳送指令
-                                main.cmbComPort.Enabled = true; // can't receive DataReceive event and lock DataReceive thread
                             }
 
                             int HubHid = 0, UsbVCom = 0, numOfDecoders;
@@ -1655,20 +1659,42 @@ namespace Scan_Utility
             if (!spt1.IsOpen && cmbCOM.Text != "")
             {
                 btnConnect.Visible = false;
-                spt1.PortName = cmbCOM.Text;
-                spt1.Open();
-                this.goMainMenu2fun();
+                if (bOpenPort(cmbCOM.Text))
+                {
+                    this.goMainMenu2fun();
+                }
             }
             else if (!spt1.IsOpen && comboBoxPortName.Text != "")
             {
                 btnConnect.Visible = false;
-                spt1.PortName = comboBoxPortName.Text;
-                spt1.Open();
-                this.goMainMenu2fun();
+                if (bOpenPort(comboBoxPortName.Text))
+                {
+                    this.goMainMenu2fun();
+                }
             }
             else if (cmbCOM.Text == "")
             {
                 MessageBox.Show("Please power on the device !");
+            }
+        }
+
+        /// <summary>
+        /// Opens spt1 on the chosen port. A port that is busy or gone gives the port message, and
+        /// the Connect button shows again.
+        /// </summary>
+        private bool bOpenPort(string strName)
+        {
+            spt1.PortName = strName;
+            try
+            {
+                spt1.Open();
+                return true;
+            }
+            catch (Exception)
+            {
+                btnConnect.Visible = true;
+                MessageBox.Show(this, English.COMPortUnavalibleMSG, English.COMPortUnavalible, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
     }

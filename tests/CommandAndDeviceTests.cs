@@ -152,6 +152,32 @@ namespace Scan_Utility.Tests
             }
         }
 
+        [Fact]
+        public void ConnectingToAPortThatCannotBeOpenedSaysSoAndOffersConnectAgain()
+        {
+            Button connect = null;
+            bool clicked = false, offered = false;
+            using (ScannerProcess scanner = new ScannerProcess("Z-5652 Ultra", "vcom"))
+            {
+                FormDriver driver = FormDriver.Run(f =>
+                {
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-5652 Ultra");
+                    if (f is frmStartMenu && connect == null && Field<ComboBox>(f, "cmbCOM").Text == scanner.HostEnd)
+                    {
+                        File.Delete(scanner.HostEnd); // the port is gone while the scanner is still listed
+                        connect = Field<Button>(f, "btnConnect");
+                        FormDriver.Later(() => { connect.PerformClick(); clicked = true; });
+                        return false;
+                    }
+                    if (!(f is frmStartMenu && clicked)) return false;
+                    offered = connect.Visible;
+                    return FormDriver.CloseWhenIdle(f);
+                }, "command");
+                Assert.Equal(new[] { English.COMPortUnavalibleMSG }, driver.Messages);
+            }
+            Assert.True(offered);
+        }
+
         /// <summary>
         /// Command frames on a port open to the scanner, as the command UI sends them; the message
         /// boxes they show are kept.
