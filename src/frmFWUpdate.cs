@@ -276,8 +276,6 @@ namespace Scan_Utility
                     }
                     SendMessage(mHandle, WM_SHOW_ALL_COMPLETE, 0, 0);
                     SendMessage(mainHandle, WM_UPDATE_COMPLETE, 0, 0);
-                    pictUpdateBarcode.Image = Scan_Utility.Properties.Resources.UpdatePNG;
-                    pictUpdateBarcodeZ8082.Image = Scan_Utility.Properties.Resources.UpdatePNG;
                     if ((magic_nmb == DEV_CONFIG_MAGIC_NUMBER))
                     {
                         try
@@ -560,14 +558,13 @@ namespace Scan_Utility
         }
 
         /// <summary>
-        /// Keeps trying to open the port until it opens. After 200 failed attempts of about one
-        /// second each, it reports failure and asks the dialog to close.
+        /// Keeps trying to open the port until it opens. After 200 failed attempts, it reports
+        /// failure, asks the dialog to close and stops trying.
         /// </summary>
         private void OpenSerialPort()
         {
             Thread.Sleep(1000);
             int cnt = 0;
-            serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
             while (true)
             {
                 try
@@ -579,15 +576,19 @@ namespace Scan_Utility
                     }
                     else
                     {
-                        serialPort1.Open();
-                        
                         cnt++;
-                        Thread.Sleep(1000);
                         if (cnt > 200)
                         {
                             SendMessage(mainHandle, WM_SHOW_SEND_FAIL, 0, 0);
                             SendMessage(mHandle, WM_SYSCOMMAND, SC_CLOSE, 0);
+                            break;
                         }
+                        // A device found again meanwhile has a new port, so the handler goes on
+                        // the port that is opened now.
+                        serialPort1.DataReceived -= new SerialDataReceivedEventHandler(serialPort1_DataReceived);
+                        serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
+                        serialPort1.Open();
+                        Thread.Sleep(1000);
                     }
                 }
                 catch (Exception e)
@@ -623,6 +624,8 @@ namespace Scan_Utility
             if (m.Msg == WM_SHOW_ALL_COMPLETE)
             {
                 lblUpdateMsg.Text = English.UpdateCompleted;
+                pictUpdateBarcode.Image = Scan_Utility.Properties.Resources.UpdatePNG;
+                pictUpdateBarcodeZ8082.Image = Scan_Utility.Properties.Resources.UpdatePNG;
             }
             if (m.Msg == WM_SHOW_SEND_FAIL)
             {
@@ -660,9 +663,9 @@ namespace Scan_Utility
                             {
                                 thrPortClose = new Thread(ThreadPortClose);
                                 thrPortClose.Start();
-                                cnt++;
                             }
                         }
+                        cnt++;
                         Thread.Sleep(500);
                     }
                     this.Close();
@@ -681,12 +684,23 @@ namespace Scan_Utility
                         // thread so the UI thread does not wait.
                         if (GetSerialPortName(ref strPortName))
                         {
+                            // The old port is let go, so the port of the device found now is
+                            // opened, also when the device comes back once more.
+                            try
+                            {
+                                serialPort1.Dispose();
+                            }
+                            catch (Exception e)
+                            {
+                                e.ToString();
+                            }
+                            isPortOpen = false;
                             serialPort1 = new SerialPort();
                             serialPort1.PortName = strPortName;
                             serialPort1.BaudRate = 921600;
                             serialPort1.RtsEnable = false;
                             serialPort1.DtrEnable = false;
-                            if (!isPortOpen && threadOpenSerialPort == null)
+                            if (!isPortOpen && (threadOpenSerialPort == null || !threadOpenSerialPort.IsAlive))
                             {
                                 threadOpenSerialPort = new Thread(OpenSerialPort);
                                 threadOpenSerialPort.Start();

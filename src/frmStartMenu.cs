@@ -764,7 +764,6 @@ namespace Scan_Utility
                                 // point.
                                 if (i == 449)
                                 {
-                                    pgbConnectStatus.Value = 100;
                                     SendMessage(mHandle, MSG_PROGESS, 80, 2);
                                 }
 
@@ -1149,6 +1148,7 @@ namespace Scan_Utility
                 }
                 if ((int)m.LParam == 2)
                 {
+                    pgbConnectStatus.Value = 100;
                     lblConnectStatus.Text = English.FormIsBuilding;
                 }
                 lblUserMsg.Text = "";

@@ -297,15 +297,17 @@ namespace Scan_Utility.Tests
             Assert.NotNull(reminder);
         }
 
-        [Fact]
-        public void AnUpdateWaitingForThePulledOutScannerOpensItsPortWhenItIsBack()
+        /// <summary>
+        /// Reads a Z-3272's block, pulls the scanner out and sends the settings. The update dialog,
+        /// which then waits for the scanner, goes to onUpdate until it returns true; once it has
+        /// closed, the main window closes when isDone says so.
+        /// </summary>
+        private static FormDriver SendToThePulledOutScanner(Func<Form, bool> onUpdate, Func<bool> isDone, int seconds)
         {
-            ScannerProcess scanner = new ScannerProcess("Z-3272", "vcom");
-            ScannerProcess back = null;
             bool scanned = false, sent = false;
-            try
+            using (ScannerProcess scanner = new ScannerProcess("Z-3272", "vcom"))
             {
-                FormDriver driver = FormDriver.Run(f =>
+                return FormDriver.Run(f =>
                 {
                     if (f.Text == "Model Type") return FormDriver.Answer(f, "Z-3272");
                     if (f is frmStartMenu && !scanned && Field<Label>(f, "lblConnectStatus").Text == English.ReadyToConnectDevice)
@@ -318,21 +320,100 @@ namespace Scan_Utility.Tests
                         sent = true;
                         scanner.Dispose();
                         FormDriver.Later(((frmMainMenu)f).btnSend.PerformClick);
+                        return false;
                     }
-                    if (f is frmFWUpdate)
+                    if (f is frmFWUpdate) return onUpdate(f);
+                    return f is frmMainMenu && isDone() && FormDriver.CloseWhenIdle(f);
+                }, seconds);
+            }
+        }
+
+        /// <summary>
+        /// A scanner that is listed, but whose port cannot be opened.
+        /// </summary>
+        private static ScannerProcess WithoutItsPort()
+        {
+            ScannerProcess scanner = new ScannerProcess("Z-3272", "vcom");
+            File.Delete(scanner.HostEnd);
+            return scanner;
+        }
+
+        [Fact]
+        public void AnUpdateWaitingForThePulledOutScannerOpensItsPortEachTimeItIsBack()
+        {
+            ScannerProcess back = null, portless = null, again = null;
+            Stopwatch sincePortless = new Stopwatch();
+            try
+            {
+                FormDriver driver = SendToThePulledOutScanner(f =>
+                {
+                    if (back == null)
                     {
                         back = new ScannerProcess("Z-3272", "vcom");
-                        back.Scan("update");
+                    }
+                    else if (portless == null && (bool)FormDriver.Field(f, "isPortOpen"))
+                    {
+                        // Out once more, then back with a port that opens only after the dialog
+                        // has tried it for a while.
+                        back.Dispose();
+                        portless = WithoutItsPort();
+                        sincePortless.Start();
+                    }
+                    else if (again == null && sincePortless.Elapsed.TotalSeconds > 2.5)
+                    {
+                        portless.Dispose();
+                        again = new ScannerProcess("Z-3272", "vcom");
+                        again.Scan("update");
                         return true;
                     }
-                    return f is frmMainMenu && back != null && back.WaitFor("configuration written", 0) && FormDriver.CloseWhenIdle(f);
-                });
+                    return false;
+                }, () => again != null && again.WaitFor("configuration written", 0), 60);
                 Assert.Contains(English.UpdateCompleted, driver.Messages);
             }
             finally
             {
-                scanner.Dispose();
                 back?.Dispose();
+                portless?.Dispose();
+                again?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AnUpdateWhosePortCannotBeOpenedGivesUpAndSaysSendFail()
+        {
+            ScannerProcess portless = null;
+            try
+            {
+                FormDriver driver = SendToThePulledOutScanner(f =>
+                {
+                    portless = WithoutItsPort();
+                    return true;
+                }, () => portless != null, 90);
+                Assert.Equal(English.SendFail, driver.Messages.Last());
+            }
+            finally
+            {
+                portless?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ClosingTheUpdateDialogWhileTheScannerTalksClosesItAfterItsWait()
+        {
+            clsModelFactory.vCreateModel("Z-3272");
+            using (ScannerProcess scanner = new ScannerProcess("Z-3272", "vcom"))
+            {
+                Thread closing = new Thread(() =>
+                {
+                    frmFWUpdate update = new frmFWUpdate(clsDeviceData.strModelName, 0, (int)CONNECT_MODE.VCOM, 0, "", "", "");
+                    update.strPortName = scanner.HostEnd;
+                    update.StartUpdate();
+                    scanner.Send(Encoding.ASCII.GetBytes("DevSync"));
+                    Assert.True(scanner.WaitFor("received HostSync"));
+                    FormDriver.Call(update, "WndProc", Message.Create(update.Handle, 0x0112, (IntPtr)0xF060, IntPtr.Zero));
+                }) { IsBackground = true };
+                closing.Start();
+                Assert.True(closing.Join(30000), "the dialog still waits after it was closed");
             }
         }
     }

@@ -134,7 +134,12 @@ namespace Scan_Utility.Tests
         /// </summary>
         public static FormDriver Run(Func<Form, bool> onForm, params string[] args)
         {
-            FormDriver driver = new FormDriver(onForm, 60);
+            return Run(onForm, 60, args);
+        }
+
+        public static FormDriver Run(Func<Form, bool> onForm, int seconds, params string[] args)
+        {
+            FormDriver driver = new FormDriver(onForm, seconds);
             using (driver)
             {
                 StartProgram(args);

@@ -15,22 +15,31 @@ namespace Scan_Utility.Tests
         /// <summary>
         /// Starts the utility UI for the scanner's model; once detection has opened the port and
         /// the start menu is ready, the user scans its barcode, and the main window that opens is
-        /// handed to onMain until it returns true. Other forms go to onOther.
+        /// handed to onMain until it returns true. Other forms go to onOther. As in a debug build,
+        /// a control used outside its own thread throws.
         /// </summary>
         private static FormDriver ReadFromScanner(ScannerProcess scanner, string model, Func<frmMainMenu, bool> onMain, Func<Form, bool> onOther = null)
         {
             bool scanned = false;
-            return FormDriver.Run(f =>
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
             {
-                if (f.Text == "Model Type") return FormDriver.Answer(f, model);
-                if (f is frmStartMenu && !scanned && ((Label)FormDriver.Field(f, "lblConnectStatus")).Text == English.ReadyToConnectDevice)
+                return FormDriver.Run(f =>
                 {
-                    scanned = true;
-                    scanner.Scan("config");
-                }
-                if (f is frmMainMenu) return onMain((frmMainMenu)f);
-                return onOther != null && onOther(f);
-            });
+                    if (f.Text == "Model Type") return FormDriver.Answer(f, model);
+                    if (f is frmStartMenu && !scanned && ((Label)FormDriver.Field(f, "lblConnectStatus")).Text == English.ReadyToConnectDevice)
+                    {
+                        scanned = true;
+                        scanner.Scan("config");
+                    }
+                    if (f is frmMainMenu) return onMain((frmMainMenu)f);
+                    return onOther != null && onOther(f);
+                });
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
 
