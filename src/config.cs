@@ -1074,9 +1074,9 @@ namespace Scan_Utility
                     if (550 < this.config_All.Length)
                         this.config_PhoneKeyEnable = br.ReadByte();
 
-                    // This guard checks 551, while Items2ALL and SetArrayToConfig require 575. The
-                    // loader reads all 25 trailing bytes whenever config_All is longer than 551.
-                    if (551 < this.config_All.Length)
+                    // Like Items2ALL and SetArrayToConfig, the loader reads the 25 trailing bytes
+                    // only when config_All holds at least 576 bytes.
+                    if (575 < this.config_All.Length)
                     {
                         this.config_MultBarcodeSetENB = br.ReadByte();
                         this.config_MultBarcodeSetSPT = br.ReadByte();

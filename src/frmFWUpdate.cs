@@ -383,7 +383,7 @@ namespace Scan_Utility
                     isFileOpen = false;
                 }
                 // Any earlier reader is closed first so the file is never held open twice.
-                bfile = new BinaryReader(File.Open(FilePath, FileMode.Open));
+                bfile = new BinaryReader(File.Open(FilePath, FileMode.Open, FileAccess.Read));
                 isFileOpen = true;
                 if (bfile.BaseStream.CanRead)
                 {
@@ -550,9 +550,12 @@ namespace Scan_Utility
                         String str1 = @"SYSTEM\CurrentControlSet\Enum\" + strCheck + @"\Device Parameters";
                         RegistryKey rkHardWareKey_1 = Registry.LocalMachine.OpenSubKey(str1);
                         strPortName = Convert.ToString(rkHardWareKey_1.GetValue("PortName"));
+                        rkHardWareKey_1.Close();
+                        rkHardWareKey.Close();
                         return true;
                     }
                 }
+                rkHardWareKey.Close();
             }
             return false;
         }

@@ -168,6 +168,7 @@ namespace Scan_Utility
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
@@ -245,6 +246,7 @@ namespace Scan_Utility
 
             DialogResult dialogResult = form.ShowDialog();
             value = comboBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
@@ -816,9 +818,12 @@ namespace Scan_Utility
                         string strKeyDPath = @"SYSTEM\CurrentControlSet\Enum\" + strData + @"\Device Parameters";
                         RegistryKey PathRegKey = Registry.LocalMachine.OpenSubKey(strKeyDPath);
                         strGetName = Convert.ToString(PathRegKey.GetValue("PortName"));
+                        PathRegKey.Close();
+                        RegKey.Close();
                         return true;
                     }
                 }
+                RegKey.Close();
             }
             return false;
         }
@@ -866,9 +871,12 @@ namespace Scan_Utility
                         string strKeyDPath = @"SYSTEM\CurrentControlSet\Enum\" + strData + @"\Device Parameters";
                         RegistryKey PathRegKey = Registry.LocalMachine.OpenSubKey(strKeyDPath);
                         strGetName = Convert.ToString(PathRegKey.GetValue("PortName"));
+                        PathRegKey.Close();
+                        RegKey.Close();
                         return true;
                     }
                 }
+                RegKey.Close();
             }
             return false;
         }
@@ -1360,9 +1368,9 @@ namespace Scan_Utility
                                         {
                                             break;
                                         }
-                                        if (fwVer.Length == constFwVerDigitNum)
+                                        int iVersion;
+                                        if (fwVer.Length == constFwVerDigitNum && int.TryParse(fwVer, out iVersion))
                                         {
-                                            int iVersion = Convert.ToInt32(fwVer);
                                             vRS232Setting(iVersion);
                                             break;
                                         }
@@ -1432,7 +1440,10 @@ namespace Scan_Utility
         {
             // Check if it is a second instance and exit
             if (Process.GetProcessesByName("EZ Utility").Length > 1)
+            {
                 this.Close();
+                return;
+            }
 
             cmbConnectMode.Items.AddRange(clsUI.aryStrConnectMode);
             cmbConnectMode.Text = clsUI.aryStrConnectMode[0];
@@ -1524,11 +1535,11 @@ namespace Scan_Utility
                             return;
                         }
                         TopMost = true;
-                        // Exactly 6 characters are required. With the key filter, these are
-                        // digits, so Convert.ToInt32 succeeds.
-                        if (fwVer.Length == constFwVerDigitNum)
+                        // Exactly 6 characters are required. The key filter lets only digits be
+                        // typed, but a pasted text is not filtered, so it is checked here.
+                        int iVersion;
+                        if (fwVer.Length == constFwVerDigitNum && int.TryParse(fwVer, out iVersion))
                         {
-                            int iVersion = Convert.ToInt32(fwVer);
                             goOfflineMainMenu2fun(iVersion);
                             return;
                         }
