@@ -703,7 +703,7 @@ namespace Scan_Utility
                             serialPort1.BaudRate = 921600;
                             serialPort1.RtsEnable = false;
                             serialPort1.DtrEnable = false;
-                            if (!isPortOpen && (threadOpenSerialPort == null || !threadOpenSerialPort.IsAlive))
+                            if (threadOpenSerialPort == null || !threadOpenSerialPort.IsAlive)
                             {
                                 threadOpenSerialPort = new Thread(OpenSerialPort);
                                 threadOpenSerialPort.Start();

@@ -401,6 +401,7 @@ namespace Scan_Utility.Tests
         public void ClosingTheUpdateDialogWhileTheScannerTalksClosesItAfterItsWait()
         {
             clsModelFactory.vCreateModel("Z-3272");
+            bool answered = false;
             using (ScannerProcess scanner = new ScannerProcess("Z-3272", "vcom"))
             {
                 Thread closing = new Thread(() =>
@@ -409,12 +410,13 @@ namespace Scan_Utility.Tests
                     update.strPortName = scanner.HostEnd;
                     update.StartUpdate();
                     scanner.Send(Encoding.ASCII.GetBytes("DevSync"));
-                    Assert.True(scanner.WaitFor("received HostSync"));
+                    answered = scanner.WaitFor("received HostSync");
                     FormDriver.Call(update, "WndProc", Message.Create(update.Handle, 0x0112, (IntPtr)0xF060, IntPtr.Zero));
                 }) { IsBackground = true };
                 closing.Start();
                 Assert.True(closing.Join(30000), "the dialog still waits after it was closed");
             }
+            Assert.True(answered);
         }
     }
 }

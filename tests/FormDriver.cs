@@ -137,6 +137,9 @@ namespace Scan_Utility.Tests
             return Run(onForm, 60, args);
         }
 
+        /// <summary>
+        /// The same with a time limit of its own.
+        /// </summary>
         public static FormDriver Run(Func<Form, bool> onForm, int seconds, params string[] args)
         {
             FormDriver driver = new FormDriver(onForm, seconds);
