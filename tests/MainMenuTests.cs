@@ -15,7 +15,7 @@ namespace Scan_Utility.Tests
         {
             bool skipped = false;
             int answered = 0;
-            FormDriver driver = new FormDriver(f =>
+            return FormDriver.Run(f =>
             {
                 if (f.Text == "Model Type") return FormDriver.Answer(f, model);
                 if (f is frmStartMenu && f.Text.EndsWith(model) && !skipped)
@@ -26,13 +26,7 @@ namespace Scan_Utility.Tests
                 if (f.Text.EndsWith("Firmware Version")) return FormDriver.Answer(f, answers[answered++]);
                 if (f is frmMainMenu) { inspect((frmMainMenu)f); f.Close(); return true; }
                 return false;
-            });
-            using (driver)
-            {
-                FormDriver.StartProgram(args);
-            }
-            Assert.False(driver.TimedOut);
-            return driver;
+            }, 30, args);
         }
 
         [Theory]

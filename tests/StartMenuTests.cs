@@ -28,11 +28,7 @@ namespace Scan_Utility.Tests
         [Fact]
         public void CancellingTheModelDialogEndsTheProgram()
         {
-            using (var driver = new FormDriver(f => f.Text == "Model Type" && FormDriver.Cancel(f)))
-            {
-                FormDriver.StartProgram();
-                Assert.False(driver.TimedOut);
-            }
+            FormDriver.Run(f => f.Text == "Model Type" && FormDriver.Cancel(f), 30);
         }
 
         [Fact]
