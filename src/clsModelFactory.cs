@@ -11,9 +11,9 @@ namespace Scan_Utility
     {
         public clsZ8072U()
         {
-            // Same value as ConfigSize.iZ8072U. It replaces the 551 set by the parent, and that
+            // This replaces the 551 set by the parent, and that
             // larger size covers indexes 551 through 575 of ConfigIndex.
-            clsDeviceData.iConfigSize = 576;
+            clsDeviceData.iConfigSize = ConfigSize.iZ8072U;
             // Array.IndexOf returns -1 when the label is missing, and indexing with -1 throws
             // IndexOutOfRangeException. Each label must therefore appear exactly as written in its
             // table.
@@ -45,7 +45,7 @@ namespace Scan_Utility
         /// </summary>
         public clsZ8082()
         {
-            clsDeviceData.iConfigSize = (int)ConfigSize.iZ8082;
+            clsDeviceData.iConfigSize = ConfigSize.iZ8082;
             clsDeviceData.strModelName = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8082")];
             // The update and device name tables are searched with "Z8082" (no hyphen), while the
             // text table uses "Z-8082". Each lookup has to use the spelling stored in its own
@@ -152,7 +152,7 @@ namespace Scan_Utility
         #region "Constructor"
         public clsZ8182()
         {
-            clsDeviceData.iConfigSize = (int)ConfigSize.iZ8182;
+            clsDeviceData.iConfigSize = ConfigSize.iZ8182;
             clsDeviceData.strModelName = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8182")];
             clsDeviceData.strModelNameUpdate = clsUI.ModelNameUpdate[Array.IndexOf(clsUI.ModelNameUpdate, "Z-8182")];
             // Unlike the Z-8082, all three tables are searched with the hyphenated "Z-8182".

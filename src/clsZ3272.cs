@@ -16,7 +16,7 @@ namespace Scan_Utility
         public clsZ3272()
         {
             //23-11-2017 - Z-3272 - 452 Bytes Config
-            clsDeviceData.iConfigSize = 452;
+            clsDeviceData.iConfigSize = ConfigSize.iDefault;
             //Device Name
             clsDeviceData.strModelName = clsUI.ModelNameText[System.Array.IndexOf(clsUI.ModelNameText, "Z-3272")];
             // Each lookup must use the exact spelling stored in its own array. A miss gives -1 and

@@ -15,7 +15,7 @@ namespace Scan_Utility
         public clsZ3272P()
         {
             //23-11-2017 -Z-3272Plus - 576 byte Config
-            clsDeviceData.iConfigSize = 576;
+            clsDeviceData.iConfigSize = ConfigSize.iZ3272P;
             //Device Name
             clsDeviceData.strModelName = clsUI.ModelNameText[System.Array.IndexOf(clsUI.ModelNameText, "Z-3272 Plus")];
             // The update and device lists spell this model "Z-3272+". Searching them for "Z-3272

@@ -13,7 +13,7 @@ namespace Scan_Utility
         public clsZ5552P()
         {
             // Same block size as its Ultra base.
-            clsDeviceData.iConfigSize = 576;
+            clsDeviceData.iConfigSize = ConfigSize.iZ5552P;
 
             clsDeviceData.strModelName = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-5552 Plus")];
             clsDeviceData.strModelNameUpdate = clsUI.ModelNameUpdate[Array.IndexOf(clsUI.ModelNameUpdate, "Z-5552 Plus")];

@@ -16,7 +16,7 @@ namespace Scan_Utility
         {
             // Byte length of this model's configuration block. Other models use 551 or 576, so
             // this must change together with the model's layout.
-            clsDeviceData.iConfigSize = 452;
+            clsDeviceData.iConfigSize = ConfigSize.iDefault;
 
             // Model Name:
             clsDeviceData.strModelName = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-5652")];

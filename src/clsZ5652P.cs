@@ -13,7 +13,7 @@ namespace Scan_Utility
         public clsZ5652P()
         {
             // The Plus configuration block is larger than the 452 bytes of the plain model.
-            clsDeviceData.iConfigSize = 576;
+            clsDeviceData.iConfigSize = ConfigSize.iZ5652P;
 
             // Model Name:
             if (clsUI.UIType == 0)

@@ -12,7 +12,7 @@ namespace Scan_Utility
         public clsZ5652U()
         {
             // The Plus constructor has already set this same 576.
-            clsDeviceData.iConfigSize = 576;
+            clsDeviceData.iConfigSize = ConfigSize.iZ5652U;
 
             // Always set here, even when the base skipped the name because UIType was not 0.
             clsDeviceData.strModelName = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-5652 Ultra")];

@@ -13,7 +13,7 @@ namespace Scan_Utility
         public clsZ8072P()
         {
             // The 551-byte block differs from the 576 bytes of the Z-5652 Plus family.
-            clsDeviceData.iConfigSize = 551;
+            clsDeviceData.iConfigSize = ConfigSize.iZ8072P;
 
             //Model Name:
             clsDeviceData.strModelName = clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8072 Plus")];
