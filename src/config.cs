@@ -848,9 +848,9 @@ namespace Scan_Utility
 
             this.config_PowerLED = 0x00;
             this.config_C32TransmitAchar = clsDeviceData.configC32TransmitAchar;
-            // Bit 1 (0x02) of the version-check byte selects 9600 baud. Otherwise the default is
+            // The RS232BaudRateDefault9600 version flag selects 9600 baud. Otherwise the default is
             // 115200.
-            if ((this.iVerCheck & 0x02) == 0x02) //check Adi engine with Alpha
+            if ((this.iVerCheck & (byte)VERSION.RS232BaudRateDefault9600) == (byte)VERSION.RS232BaudRateDefault9600) //check Adi engine with Alpha
             {
                 this.config_RS232 = 9600;
             }

@@ -128,7 +128,7 @@ namespace Scan_Utility
             lblUpdateMsg.BackColor = Color.Transparent;
             // The RS-232 settings are kept only for serial mode. Otherwise g_iConnectMode stays 0
             // and SerialPortInitial uses the USB rate.
-            if (iConnectMode == 1)
+            if (iConnectMode == (int)CONNECT_MODE.RS232)
             {
                 g_iVerChk = iVerChk;
                 g_iConnectMode = iConnectMode;
@@ -439,16 +439,16 @@ namespace Scan_Utility
 
         private void SerialPortInitial()
         {
-            if (g_iConnectMode == 1 && serialPort1.IsOpen)
+            if (g_iConnectMode == (int)CONNECT_MODE.RS232 && serialPort1.IsOpen)
                 serialPort1.Close();
             if (!string.IsNullOrEmpty(strPortName) && !isUSB_HID)
             {
                 serialPort1.PortName = strPortName;
-                if (g_iConnectMode == 1)
+                if (g_iConnectMode == (int)CONNECT_MODE.RS232)
                 {
-                    // Bit 0x02 of the version-check flag forces 115200 8N1 and ignores the user's
-                    // RS-232 settings.
-                    if ((g_iVerChk & 0x02) == 0x02)
+                    // The RS232BaudRateDefault9600 version flag forces 115200 8N1 and ignores the
+                    // user's RS-232 settings.
+                    if ((g_iVerChk & (byte)VERSION.RS232BaudRateDefault9600) == (byte)VERSION.RS232BaudRateDefault9600)
                     {
                         serialPort1.BaudRate = 115200;
                         serialPort1.DataBits = 8;

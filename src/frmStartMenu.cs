@@ -270,9 +270,9 @@ namespace Scan_Utility
             comboBoxParityCheck.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBoxStopBit.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            // When bit 0x02 of the version flags is set, all four serial parameter boxes are
+            // With the RS232BaudRateDefault9600 version flag, all four serial parameter boxes are
             // locked, leaving only the port selectable.
-            if ((iVer & 0x02) == 0x02)
+            if ((iVer & (byte)VERSION.RS232BaudRateDefault9600) == (byte)VERSION.RS232BaudRateDefault9600)
             {
                 comboBoxBaudRate.Enabled = false;
                 comboBoxDataBit.Enabled = false;
