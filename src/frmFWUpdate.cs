@@ -143,8 +143,7 @@ namespace Scan_Utility
             this.TopMost = true;
             mHandle = this.Handle;
             // One zero-filled 1024-byte block, the size sent for a config upload.
-            config_data = new byte[WM_USER];
-            config_data = Enumerable.Repeat((byte)0, WM_USER).ToArray();
+            config_data = new byte[Buffer.Size];
         }
 
         public void initial()
@@ -215,9 +214,9 @@ namespace Scan_Utility
                 {
                     if (isFirmware && isFileOpen)
                     {
-                        // Each block is WM_USER (1024) bytes. The last block is shorter when the
+                        // Each block is Buffer.Size (1024) bytes. The last block is shorter when the
                         // payload is not a multiple of 1024.
-                        byte[] buffer = bfile.ReadBytes(WM_USER);
+                        byte[] buffer = bfile.ReadBytes(Buffer.Size);
                         if (isEncryptImage)
                         {
                             UInt32 w;
@@ -421,7 +420,7 @@ namespace Scan_Utility
             else//config
             {
                 // 1K Size
-                FileSize = 1024;
+                FileSize = Buffer.Size;
                 magic_nmb = DEV_CONFIG_MAGIC_NUMBER;
                 // Sums the first iConfigSize bytes of config_data into checksum as single bytes,
                 // and these go into the header.
