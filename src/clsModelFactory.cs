@@ -126,7 +126,7 @@ namespace Scan_Utility
             clsDeviceData.configBeepFreq = clsDeviceData.aryBeepFreqVal[Array.IndexOf(clsUI.BeepFreqType, "Low")];
             // Searches aryStandbyTimeText, the seconds table assigned above, so "15 sec" must
             // exist in that table. It is not looked up in the default text table.
-            clsDeviceData.configStandbyTime = (byte)clsDeviceData.aryStandbyTimeVal[Array.IndexOf(clsDeviceData.aryStandbyTimeText, "15 sec")];
+            clsDeviceData.configStandbyTime = clsDeviceData.aryStandbyTimeVal[Array.IndexOf(clsDeviceData.aryStandbyTimeText, "15 sec")];
             // The index is found in DelayTimeTextZ8082 and used on aryDelayTimeVal. This works
             // only because aryDelayTimeVal was set to DelayTimeValZ8082, the parallel table.
             clsDeviceData.configDelayTime = (byte)clsDeviceData.aryDelayTimeVal[Array.IndexOf(clsUI.DelayTimeTextZ8082, "500 msec")];
@@ -202,7 +202,7 @@ namespace Scan_Utility
             // This lookup runs after aryBeepFreqVal is replaced two statements above, so it picks
             // from the Z-8182 table.
             clsDeviceData.configBeepFreq = clsDeviceData.aryBeepFreqVal[Array.IndexOf(clsUI.BeepFreqType, "Medium")];
-            clsDeviceData.configStandbyTime = (byte)clsDeviceData.aryStandbyTimeVal[Array.IndexOf(clsDeviceData.aryStandbyTimeText, "5 minutes")];
+            clsDeviceData.configStandbyTime = clsDeviceData.aryStandbyTimeVal[Array.IndexOf(clsDeviceData.aryStandbyTimeText, "5 minutes")];
             clsDeviceData.configRsv17 = 0x01;
         }
         #endregion

@@ -91,9 +91,9 @@ namespace Scan_Utility
         /// Delay values in milliseconds, indexed by position in DelayTimeText, for example "1.5
         /// sec" maps to 1500.
         /// </summary>
-        public static short[] DelayTimeValDef = new short[] { 500, (short)1000, (short)1500, (short)2000 };
-        public static short[] DelayTimeValZ5652P = new short[] { 700, (short)1000, (short)1500, (short)2000 };
-        public static short[] DelayTimeValZ8082 = new short[] { 300, 500, (short)1000, (short)1500, (short)2000 };
+        public static short[] DelayTimeValDef = new short[] { 500, 1000, 1500, 2000 };
+        public static short[] DelayTimeValZ5652P = new short[] { 700, 1000, 1500, 2000 };
+        public static short[] DelayTimeValZ8082 = new short[] { 300, 500, 1000, 1500, 2000 };
 
         public static string[] BehaviorSettingTextZ5652P = new string[] { "Default", "Smart", "Illumination LED Standby Off" };
         public static string[] BehaviorSettingTextZ8082 = new string[] { "Illumination LED Standby On", "Illumination LED Standby Off", "LED Off" };

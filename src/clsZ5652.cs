@@ -147,8 +147,8 @@ namespace Scan_Utility
             clsDeviceData.configRsv6 = 0x0A;
             // No 0x0100 flag is ORed in here, unlike the Plus models, and FNC1 and GS both get the
             // same "$" substitution.
-            clsDeviceData.configFNC1 = (ushort)clsUI.SubstitutionValue[Array.IndexOf(clsUI.SubstitutionText, "$")];
-            clsDeviceData.configGS = (ushort)clsUI.SubstitutionValue[Array.IndexOf(clsUI.SubstitutionText, "$")];
+            clsDeviceData.configFNC1 = clsUI.SubstitutionValue[Array.IndexOf(clsUI.SubstitutionText, "$")];
+            clsDeviceData.configGS = clsUI.SubstitutionValue[Array.IndexOf(clsUI.SubstitutionText, "$")];
             clsDeviceData.configFNC1_2 = clsUI.CombinationValue[Array.IndexOf(clsUI.CombinationText, "None")];
             clsDeviceData.configGS_2 = clsUI.CombinationValue[Array.IndexOf(clsUI.CombinationText, "None")];
             clsDeviceData.configRsv13 = 0x00;

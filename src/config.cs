@@ -622,10 +622,10 @@ namespace Scan_Utility
             Array.Copy(this.config_FWVersion, 0, this.config_All, 16, this.config_FWVersion.Length);
             // Multi-byte values are stored little-endian, low byte first. For example, a
             // ReadableCodes value of 0x00012345 becomes 45 23 01 00 at offsets 32 to 35.
-            this.config_All[32] = (byte)(((UInt32)0x000000FF) & this.ReadableCodes);
-            this.config_All[33] = (byte)((((UInt32)0x0000FF00) & this.ReadableCodes) >> 8);
-            this.config_All[34] = (byte)((((UInt32)0x00FF0000) & this.ReadableCodes) >> 16);
-            this.config_All[35] = (byte)((((UInt32)0xFF000000) & this.ReadableCodes) >> 24);
+            this.config_All[32] = (byte)(0x000000FF & this.ReadableCodes);
+            this.config_All[33] = (byte)((0x0000FF00 & this.ReadableCodes) >> 8);
+            this.config_All[34] = (byte)((0x00FF0000 & this.ReadableCodes) >> 16);
+            this.config_All[35] = (byte)((0xFF000000 & this.ReadableCodes) >> 24);
 
             this.config_All[36] = this.config_UPC_A;
             this.config_All[37] = this.config_UPC_E;
@@ -654,10 +654,10 @@ namespace Scan_Utility
             this.config_All[355] = this.config_C32TransmitAchar;
             // Only the low 32 bits of the long are stored. For example, 115200 (0x0001C200) is
             // stored as 00 C2 01 00.
-            this.config_All[356] = (byte)(((UInt32)0x000000FF) & this.config_RS232);
-            this.config_All[357] = (byte)((((UInt32)0x0000FF00) & this.config_RS232) >> 8);
-            this.config_All[358] = (byte)((((UInt32)0x00FF0000) & this.config_RS232) >> 16);
-            this.config_All[359] = (byte)((((UInt32)0xFF000000) & this.config_RS232) >> 24);
+            this.config_All[356] = (byte)(0x000000FF & this.config_RS232);
+            this.config_All[357] = (byte)((0x0000FF00 & this.config_RS232) >> 8);
+            this.config_All[358] = (byte)((0x00FF0000 & this.config_RS232) >> 16);
+            this.config_All[359] = (byte)((0xFF000000 & this.config_RS232) >> 24);
             this.config_All[360] = this.config_USB_KEYMAP;
             this.config_All[361] = this.config_USB_UNICODE;
 
@@ -669,21 +669,21 @@ namespace Scan_Utility
 
             this.config_All[366] = this.config_Illumination;
             this.config_All[367] = this.config_BeeperOn;
-            this.config_All[368] = (byte)(((UInt32)0x000000FF) & this.config_BeepDuration);
-            this.config_All[369] = (byte)((((UInt32)0x0000FF00) & this.config_BeepDuration) >> 8);
-            this.config_All[370] = (byte)((((UInt32)0x00FF0000) & this.config_BeepDuration) >> 16);
-            this.config_All[371] = (byte)((((UInt32)0xFF000000) & this.config_BeepDuration) >> 24);
-            this.config_All[372] = (byte)(((UInt32)0x000000FF) & this.config_BeepFreq);
-            this.config_All[373] = (byte)((((UInt32)0x0000FF00) & this.config_BeepFreq) >> 8);
-            this.config_All[374] = (byte)((((UInt32)0x00FF0000) & this.config_BeepFreq) >> 16);
-            this.config_All[375] = (byte)((((UInt32)0xFF000000) & this.config_BeepFreq) >> 24);
+            this.config_All[368] = (byte)(0x000000FF & this.config_BeepDuration);
+            this.config_All[369] = (byte)((0x0000FF00 & this.config_BeepDuration) >> 8);
+            this.config_All[370] = (byte)((0x00FF0000 & this.config_BeepDuration) >> 16);
+            this.config_All[371] = (byte)((0xFF000000 & this.config_BeepDuration) >> 24);
+            this.config_All[372] = (byte)(0x000000FF & this.config_BeepFreq);
+            this.config_All[373] = (byte)((0x0000FF00 & this.config_BeepFreq) >> 8);
+            this.config_All[374] = (byte)((0x00FF0000 & this.config_BeepFreq) >> 16);
+            this.config_All[375] = (byte)((0xFF000000 & this.config_BeepFreq) >> 24);
 
             this.config_All[376] = this.config_StandbyTime;
             this.config_All[377] = this.config_ExposureType;
             // DelayTime is an Int16, so negative values are stored in two's complement. For
             // example, -1 becomes FF FF.
-            this.config_All[378] = (byte)(((Int32)0x00FF) & this.config_DelayTime);
-            this.config_All[379] = (byte)((((Int32)0xFF00) & this.config_DelayTime) >> 8);
+            this.config_All[378] = (byte)(0x00FF & this.config_DelayTime);
+            this.config_All[379] = (byte)((0xFF00 & this.config_DelayTime) >> 8);
             this.config_All[380] = this.config_VoiceOut;
 
             Array.Copy(this.config_Length, 0, this.config_All, 381, this.config_Length.Length);
@@ -694,15 +694,15 @@ namespace Scan_Utility
             this.config_All[433] = this.config_Img_diff;
             this.config_All[434] = this.config_IR_Warning;
             this.config_All[435] = this.config_Rsv6;
-            this.config_All[436] = (byte)(((UInt16)0x00FF) & this.config_FNC1);
-            this.config_All[437] = (byte)((((UInt16)0xFF00) & this.config_FNC1) >> 8);
-            this.config_All[438] = (byte)(((UInt16)0x00FF) & this.config_GS);
-            this.config_All[439] = (byte)((((UInt16)0xFF00) & this.config_GS) >> 8);
+            this.config_All[436] = (byte)(0x00FF & this.config_FNC1);
+            this.config_All[437] = (byte)((0xFF00 & this.config_FNC1) >> 8);
+            this.config_All[438] = (byte)(0x00FF & this.config_GS);
+            this.config_All[439] = (byte)((0xFF00 & this.config_GS) >> 8);
 
-            this.config_All[440] = (byte)(((UInt16)0x00FF) & this.config_FNC1_2);
-            this.config_All[441] = (byte)((((UInt16)0xFF00) & this.config_FNC1_2) >> 8);
-            this.config_All[442] = (byte)(((UInt16)0x00FF) & this.config_GS_2);
-            this.config_All[443] = (byte)((((UInt16)0xFF00) & this.config_GS_2) >> 8);
+            this.config_All[440] = (byte)(0x00FF & this.config_FNC1_2);
+            this.config_All[441] = (byte)((0xFF00 & this.config_FNC1_2) >> 8);
+            this.config_All[442] = (byte)(0x00FF & this.config_GS_2);
+            this.config_All[443] = (byte)((0xFF00 & this.config_GS_2) >> 8);
             this.config_All[444] = this.config_Rsv13;
             this.config_All[445] = this.config_Rsv14;
 
@@ -716,13 +716,13 @@ namespace Scan_Utility
             // These guards let the same packer serve shorter config sizes. Fields beyond the end
             // of config_All are simply dropped and never raise an exception.
             if (452 < this.config_All.Length)
-            this.config_All[452] = (byte)(((UInt16)0x00FF) & this.config_FNC1_3);
+            this.config_All[452] = (byte)(0x00FF & this.config_FNC1_3);
             if (453 < this.config_All.Length)
-            this.config_All[453] = (byte)((((UInt16)0xFF00) & this.config_FNC1_3) >> 8);
+            this.config_All[453] = (byte)((0xFF00 & this.config_FNC1_3) >> 8);
             if (454 < this.config_All.Length)
-            this.config_All[454] = (byte)(((UInt16)0x00FF) & this.config_GS_3);
+            this.config_All[454] = (byte)(0x00FF & this.config_GS_3);
             if (455 < this.config_All.Length)
-            this.config_All[455] = (byte)((((UInt16)0xFF00) & this.config_GS_3) >> 8);
+            this.config_All[455] = (byte)((0xFF00 & this.config_GS_3) >> 8);
             if (456 < this.config_All.Length)
             this.config_All[456] = this.config_DataRedundant_C39;
             if (457 < this.config_All.Length)

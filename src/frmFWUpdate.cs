@@ -188,15 +188,15 @@ namespace Scan_Utility
                     // out as 02 10 77 19. Unused bytes stay zero.
                     byte[] buffer = new byte[40];
 
-                    buffer[0] = (byte)((UInt32)(magic_nmb & 0x000000FF));
-                    buffer[1] = (byte)((UInt32)((magic_nmb & 0x0000FF00) >> 8));
-                    buffer[2] = (byte)((UInt32)((magic_nmb & 0x00FF0000) >> 16));
-                    buffer[3] = (byte)((UInt32)((magic_nmb & 0xFF000000) >> 24));
+                    buffer[0] = (byte)(magic_nmb & 0x000000FF);
+                    buffer[1] = (byte)((magic_nmb & 0x0000FF00) >> 8);
+                    buffer[2] = (byte)((magic_nmb & 0x00FF0000) >> 16);
+                    buffer[3] = (byte)((magic_nmb & 0xFF000000) >> 24);
 
-                    buffer[4] = (byte)((UInt32)(checksum & 0x000000FF));
-                    buffer[5] = (byte)((UInt32)((checksum & 0x0000FF00) >> 8));
-                    buffer[6] = (byte)((UInt32)((checksum & 0x00FF0000) >> 16));
-                    buffer[7] = (byte)((UInt32)((checksum & 0xFF000000) >> 24));
+                    buffer[4] = (byte)(checksum & 0x000000FF);
+                    buffer[5] = (byte)((checksum & 0x0000FF00) >> 8);
+                    buffer[6] = (byte)((checksum & 0x00FF0000) >> 16);
+                    buffer[7] = (byte)((checksum & 0xFF000000) >> 24);
 
                     if (szModelName.Length == 0)
                         szModelName = clsDeviceData.strModelNameUpdate;
@@ -390,8 +390,8 @@ namespace Scan_Utility
                     // counts as payload.
                     FileSize = bfile.BaseStream.Length - 40;
                     SendBytes = 0;
-                    magic_nmb = (UInt32)bfile.ReadUInt32();
-                    checksum = (UInt32)bfile.ReadUInt32();
+                    magic_nmb = bfile.ReadUInt32();
+                    checksum = bfile.ReadUInt32();
                     szModelName = new string(bfile.ReadChars(16));
                     int num = -1;
                     num = string.Compare(szModelName, clsDeviceData.strModelNameUpdate, false);
