@@ -532,8 +532,7 @@ namespace Scan_Utility
                         cmd_2[3] = (byte)spt.ReadByte();  //Original CMD
                         cmd_2[4] = (byte)spt.ReadByte();  //Return value
 
-                        aryReceiveData = new byte[0x05];
-                        Array.Copy(cmd_2, 0, aryReceiveData, 0, aryReceiveData.Length);
+                        aryReceiveData = cmd_2;
                         // Drops whatever else is buffered so trailing bytes are not read as the
                         // start of the next reply.
                         spt.DiscardInBuffer();

@@ -57,17 +57,17 @@ namespace Scan_Utility
         public enum UpdateMode { Firmware, Config };
         public UpdateMode mode;
 
-        public string szClientSync = string.Format("{0}", "DevSync");
-        public string szEcho = string.Format("{0}", "Echo");
-        public string szErase = string.Format("{0}", "Erasing");
-        public string szUpdate = string.Format("{0}", "Updating");
-        public string szComplete = string.Format("{0}", "Complete");
-        public string szEnd = string.Format("{0}", "End");  
-        public string szUpdateComplete = string.Format("{0}", "UpdatingComplete");
-        public string szError = string.Format("{0}", "Error");
+        public string szClientSync = "DevSync";
+        public string szEcho = "Echo";
+        public string szErase = "Erasing";
+        public string szUpdate = "Updating";
+        public string szComplete = "Complete";
+        public string szEnd = "End";  
+        public string szUpdateComplete = "UpdatingComplete";
+        public string szError = "Error";
 
-        public string szHostSync = string.Format("{0}", "HostSync\r");
-        public string szHostEnd = string.Format("{0}", "End\r");
+        public string szHostSync = "HostSync\r";
+        public string szHostEnd = "End\r";
 
         private static Mutex mutex = new Mutex();
 
@@ -289,7 +289,6 @@ namespace Scan_Utility
                     // Leaves the completed state on screen briefly before the dialog closes.
                     Thread.Sleep(500);
                     isUpdating = false;
-                    isUpdating = false;
                     // SendMessage blocks until the UI thread has run the close handling in
                     // WndProc.
                     SendMessage(mHandle, WM_SYSCOMMAND, SC_CLOSE, 0);
@@ -365,9 +364,8 @@ namespace Scan_Utility
                     serialPort1.Close();
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                e.ToString();
             }
             mutex.ReleaseMutex();
         }
@@ -393,8 +391,7 @@ namespace Scan_Utility
                     magic_nmb = bfile.ReadUInt32();
                     checksum = bfile.ReadUInt32();
                     szModelName = new string(bfile.ReadChars(16));
-                    int num = -1;
-                    num = string.Compare(szModelName, clsDeviceData.strModelNameUpdate, false);
+                    int num = string.Compare(szModelName, clsDeviceData.strModelNameUpdate, false);
                     if (num != 0)
                     {
                         MessageBox.Show("Please check model name of firmware file");
@@ -499,9 +496,8 @@ namespace Scan_Utility
                         Thread.Sleep(100);
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    e.ToString();
                 }
                 if (!isUSB_HID)
                 {
@@ -593,10 +589,9 @@ namespace Scan_Utility
                         Thread.Sleep(1000);
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     Thread.Sleep(200);
-                    e.ToString();
                 }
             }
         }
@@ -692,9 +687,8 @@ namespace Scan_Utility
                             {
                                 serialPort1.Dispose();
                             }
-                            catch (Exception e)
+                            catch (Exception)
                             {
-                                e.ToString();
                             }
                             isPortOpen = false;
                             serialPort1 = new SerialPort();

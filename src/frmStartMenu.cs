@@ -65,9 +65,9 @@ namespace Scan_Utility
 
         private byte[] aryConfigFirstByte;
 
-        public string szClientSync = String.Format("{0}", "DevSync");
-        public string szHostSync = String.Format("{0}", "HostSync\r");
-        public string szEcho = String.Format("{0}", "Echo");
+        public string szClientSync = "DevSync";
+        public string szHostSync = "HostSync\r";
+        public string szEcho = "Echo";
 
         private IntPtr mHandle;
 
@@ -477,7 +477,6 @@ namespace Scan_Utility
                 }
 
                 
-                aryTemp = null;
                 aryTemp = main.EZCommand.aryGetVersion();
                 if (aryTemp != null)
                 {
@@ -493,8 +492,7 @@ namespace Scan_Utility
                     return;
                 }
 
-                byte[] arymodelName = null;
-                arymodelName = main.EZCommand.aryGetModelName();
+                byte[] arymodelName = main.EZCommand.aryGetModelName();
                 if (arymodelName != null)
                 {
                     modelName = Encoding.ASCII.GetString(arymodelName, 0, arymodelName.Length);
@@ -994,10 +992,9 @@ namespace Scan_Utility
                         bOpenPortFail = false;
                         break;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         Thread.Sleep(200);
-                        ex.ToString();
                     }
                 } while (c-- > 0);
 
@@ -1132,9 +1129,8 @@ namespace Scan_Utility
                         spt1.Close();
                     }
                 }
-                catch (System.Exception e)
+                catch (System.Exception)
                 {
-                    e.ToString();
                 }
                 this.Hide();
                 vCheckZ5652UVCOM();
