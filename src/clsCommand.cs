@@ -525,14 +525,14 @@ namespace Scan_Utility
                     // the five bytes from that point are kept.
                     if (Length == (byte)SOURCE_TEXT.Device)
                     {
-                        byte[] cmd_2 = new byte[0x05];
-                        cmd_2[0] = Length;
-                        cmd_2[1] = (byte)spt.ReadByte();  //Source
-                        cmd_2[2] = (byte)spt.ReadByte();  //ID
-                        cmd_2[3] = (byte)spt.ReadByte();  //Original CMD
-                        cmd_2[4] = (byte)spt.ReadByte();  //Return value
+                        byte[] aryReply = new byte[0x05];
+                        aryReply[0] = Length;
+                        aryReply[1] = (byte)spt.ReadByte();  //Source
+                        aryReply[2] = (byte)spt.ReadByte();  //ID
+                        aryReply[3] = (byte)spt.ReadByte();  //Original CMD
+                        aryReply[4] = (byte)spt.ReadByte();  //Return value
 
-                        aryReceiveData = cmd_2;
+                        aryReceiveData = aryReply;
                         // Drops whatever else is buffered so trailing bytes are not read as the
                         // start of the next reply.
                         spt.DiscardInBuffer();
@@ -548,43 +548,43 @@ namespace Scan_Utility
                     // or stored and the method returns with aryReceiveData null.
                     if (Length != (byte)SOURCE_TEXT.Device && Length >= (byte)SSI.DATA)
                     {
-                        byte[] cmd_2 = new byte[Length + 0x02];
-                        cmd_2[0] = Length;
+                        byte[] aryReply = new byte[Length + 0x02];
+                        aryReply[0] = Length;
 
                         //Read new packet. Read returns only what has arrived so far, so the rest
                         //of the frame is waited for, up to another 500 ms.
-                        int iRead = 1 + spt.Read(cmd_2, 1, cmd_2.Length - 1);
-                        for (int iWait = 0; iRead < cmd_2.Length && iWait < 50; iWait++)
+                        int iRead = 1 + spt.Read(aryReply, 1, aryReply.Length - 1);
+                        for (int iWait = 0; iRead < aryReply.Length && iWait < 50; iWait++)
                         {
                             Thread.Sleep(10);
-                            iRead += spt.BytesToRead > 0 ? spt.Read(cmd_2, iRead, cmd_2.Length - iRead) : 0;
+                            iRead += spt.BytesToRead > 0 ? spt.Read(aryReply, iRead, aryReply.Length - iRead) : 0;
                         }
                         // Drops anything after this frame so the next command starts with an empty
                         // input buffer.
                         spt.DiscardInBuffer();
 
                         Checksum = 0;
-                        for (int i = 0; i < cmd_2[0x00] - 0x04; i++)
+                        for (int i = 0; i < aryReply[0x00] - 0x04; i++)
                         {
-                            Checksum += cmd_2[0x04 + i];
+                            Checksum += aryReply[0x04 + i];
                         }
 
-                        Checksum = (65536 - cmd_2[(byte)SSI.LENGTH] - cmd_2[(byte)SSI.SOURCE] - cmd_2[(byte)SSI.ExID] - cmd_2[(byte)SSI.ExCMD] - Checksum);
+                        Checksum = (65536 - aryReply[(byte)SSI.LENGTH] - aryReply[(byte)SSI.SOURCE] - aryReply[(byte)SSI.ExID] - aryReply[(byte)SSI.ExCMD] - Checksum);
 
                         // A reply carries Length + 2 bytes: four header bytes, Length - 4 payload
                         // bytes, then the two checksum bytes at offsets Length and Length + 1,
                         // high byte first.
-                        if (Checksum == (cmd_2[cmd_2[0x00]] << 8) + cmd_2[cmd_2[0x00] + 0x01])
+                        if (Checksum == (aryReply[aryReply[0x00]] << 8) + aryReply[aryReply[0x00] + 0x01])
                         {
                             //正常處理
-                            if (cmd_2[(byte)SSI.SOURCE] == (byte)SOURCE_TEXT.Device)
+                            if (aryReply[(byte)SSI.SOURCE] == (byte)SOURCE_TEXT.Device)
                             {
-                                if (cmd_2[(byte)SSI.ExID] == ID)
+                                if (aryReply[(byte)SSI.ExID] == ID)
                                 {
-                                    if (cmd_2[(byte)SSI.ExCMD] == CMD)
+                                    if (aryReply[(byte)SSI.ExCMD] == CMD)
                                     {
-                                        aryReceiveData = new byte[cmd_2[0x00] - 0x04];
-                                        Array.Copy(cmd_2, 0x04, aryReceiveData, 0, aryReceiveData.Length);
+                                        aryReceiveData = new byte[aryReply[0x00] - 0x04];
+                                        Array.Copy(aryReply, 0x04, aryReceiveData, 0, aryReceiveData.Length);
 
                                         g_iSendDataCnt++;
                                         // Every accepted reply adds the full Maximum, so once the

@@ -53,7 +53,7 @@ namespace Scan_Utility
         private long config_RS232;
         public byte config_USB_KEYMAP;
         private byte config_USB_UNICODE;
-        private byte config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS;
+        private byte config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS;
         private byte config_WorkMode;
 
         private byte config_CID;
@@ -288,8 +288,8 @@ namespace Scan_Utility
         }
         public byte USB_Unicode_Header_CAPS2_FunKeyExt_FullSpeed_FuncKeyMap_CAPS_1121111
         {
-            get { return this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS; }
-            set { this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = value; }
+            get { return this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS; }
+            set { this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS = value; }
         }
         public byte WORK_MODE
         {
@@ -661,7 +661,7 @@ namespace Scan_Utility
             this.config_All[360] = this.config_USB_KEYMAP;
             this.config_All[361] = this.config_USB_UNICODE;
 
-            this.config_All[362] = this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS;
+            this.config_All[362] = this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS;
             this.config_All[363] = this.config_WorkMode;
 
             this.config_All[364] = this.config_CID;
@@ -864,16 +864,16 @@ namespace Scan_Utility
             {
                 if (clsDeviceData.strModelName == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8182")])
                 {
-                    this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x84;
+                    this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x84;
                 }
                 else
                 {
-                    this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x04;
+                    this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x04;
                 }
             }
             else if (clsUI.UIType == (int)UI_TYPE.COMMAND)
             {
-                this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x04;
+                this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS = 0x04;
             }
 
             this.config_WorkMode = clsDeviceData.configWorkMode;
@@ -1007,7 +1007,7 @@ namespace Scan_Utility
                 this.config_RS232 = br.ReadUInt32();
                 this.config_USB_KEYMAP = br.ReadByte();
                 this.config_USB_UNICODE = br.ReadByte();
-                this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = br.ReadByte();
+                this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS = br.ReadByte();
                 this.config_WorkMode = br.ReadByte();
                 //
                 this.config_CID = br.ReadByte();
@@ -1200,7 +1200,7 @@ namespace Scan_Utility
             this.config_RS232 = BitConverter.ToInt32(aryByte, 356);
             this.config_USB_KEYMAP = aryByte[360];
             this.config_USB_UNICODE = aryByte[361];
-            this.config_USB_Unicode_Header_CAPS2_EuncKeyExt_FullSpeed_FuncKeyMap_CAPS = aryByte[362];
+            this.config_USB_Unicode_Header_CAPS2_FuncKeyExt_FullSpeed_FuncKeyMap_CAPS = aryByte[362];
             this.config_WorkMode = aryByte[363];
             this.config_CID = aryByte[364];
             this.config_Aiming = aryByte[365];

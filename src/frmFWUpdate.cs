@@ -80,7 +80,7 @@ namespace Scan_Utility
         private bool isFileOpen = false;
         private bool isPortOpen = false;
         public bool isFirmware;
-        private bool isDefiveRemove;
+        private bool isDeviceRemove;
         private bool isEncryptImage;
 
         private string strSecTemp = "";
@@ -326,7 +326,7 @@ namespace Scan_Utility
         {
             mutex.WaitOne(); 
             string str = "";
-            if (serialPort1.IsOpen&&isPortOpen && !isDefiveRemove)
+            if (serialPort1.IsOpen&&isPortOpen && !isDeviceRemove)
             {
                 // Waits so the rest of a reply that arrives in pieces is read in one go.
                 Thread.Sleep(100);
@@ -542,10 +542,10 @@ namespace Scan_Utility
                 {
                     if (strCheck.Remove(21) == "USB\\VID_24EA&PID_0187" || strCheck.Remove(21) == "USB\\Vid_24ea&Pid_0187")
                     {
-                        String str1 = @"SYSTEM\CurrentControlSet\Enum\" + strCheck + @"\Device Parameters";
-                        RegistryKey rkHardWareKey_1 = Registry.LocalMachine.OpenSubKey(str1);
-                        strPortName = Convert.ToString(rkHardWareKey_1.GetValue("PortName"));
-                        rkHardWareKey_1.Close();
+                        String strKeyDPath = @"SYSTEM\CurrentControlSet\Enum\" + strCheck + @"\Device Parameters";
+                        RegistryKey rkParametersKey = Registry.LocalMachine.OpenSubKey(strKeyDPath);
+                        strPortName = Convert.ToString(rkParametersKey.GetValue("PortName"));
+                        rkParametersKey.Close();
                         rkHardWareKey.Close();
                         return true;
                     }
@@ -710,13 +710,13 @@ namespace Scan_Utility
                     case DBT_DEVICEREMOVECOMPLETE:
                         // Flips on each removal notice. While set, DataReceived reads nothing from
                         // the port.
-                        if (isDefiveRemove)
+                        if (isDeviceRemove)
                         {
-                            isDefiveRemove = false;
+                            isDeviceRemove = false;
                         }
                         else
                         {
-                            isDefiveRemove = true;
+                            isDeviceRemove = true;
                         }
                         break;
                 }

@@ -59,7 +59,7 @@ namespace Scan_Utility
         public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
 
         private frmMainMenu main;
-        private bool isSendFW=false;
+        private bool isReceiving=false;
         public  string g_strPortName;
         public  int g_iConnectMode;
 
@@ -674,21 +674,21 @@ namespace Scan_Utility
 
         }
 
-        public void SendFW()
+        public void vReceiveConfig()
         {
             string szData = "";
             byte count = 20; // inializing no. of attempts to HostSync.
 
             try
             {
-                while (isSendFW) // 連線要求
+                while (isReceiving) // 連線要求
                 {
                     // Only the first 5 characters are compared ("DevSy"), so a reply with trailing
                     // bytes still matches. There are up to 20 polls 10 ms apart, about 200 ms in
                     // all, before this round gives up.
                     while (string.Compare(szData, 0, szClientSync, 0, 5) != 0 && count != 0) // waiting for DevSync.
                     {
-                        if (isSendFW)
+                        if (isReceiving)
                         {
                             szData = spt1.ReadExisting(); // buffer receive in spt1
                         }
@@ -696,7 +696,7 @@ namespace Scan_Utility
                         --count;
                     }
                     // count == 0 means no DevSync arrived in this round. The outer loop then waits
-                    // 500 ms, resets count to 20 and tries again while isSendFW stays true.
+                    // 500 ms, resets count to 20 and tries again while isReceiving stays true.
                     if (count != 0)
                     {
                         // HostSync is resent every 500 ms until the device sends any byte back.
@@ -783,10 +783,10 @@ namespace Scan_Utility
                             Thread.Sleep(500);
 
                             // The main menu must be built on the UI thread, so it is queued with
-                            // BeginInvoke. isSendFW is cleared afterwards so the outer loop ends.
+                            // BeginInvoke. isReceiving is cleared afterwards so the outer loop ends.
                             goMainMenu2 x = new goMainMenu2(this.goMainMenu2fun);
                             this.BeginInvoke(x);
-                            isSendFW = false;
+                            isReceiving = false;
                         }
                     }
                     count = 20;
@@ -954,7 +954,7 @@ namespace Scan_Utility
 
                 // When a receive session is already running, the port is left as it is and no
                 // second thread is started.
-                if (isSendFW) // 執行緒中
+                if (isReceiving) // 執行緒中
                 {
                     return;
                 }
@@ -1000,13 +1000,13 @@ namespace Scan_Utility
 
                 if (bOpenPortFail)
                 {
-                    isSendFW = false;
+                    isReceiving = false;
                     MessageBox.Show(this, English.COMPortUnavalibleMSG, English.COMPortUnavalible, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     return;
                 }
 
-                isSendFW = true;
+                isReceiving = true;
                 // Any previous receive thread is aborted before a new one starts, so only one
                 // thread ever reads spt1.
                 if (ThreadReceive != null)
@@ -1016,15 +1016,15 @@ namespace Scan_Utility
                 }
                 if (ThreadReceive == null)
                 {
-                    ThreadReceive = new Thread(SendFW);
+                    ThreadReceive = new Thread(vReceiveConfig);
                 }
                 ThreadReceive.Start();
             }
             else
             {
-                if (isSendFW)
+                if (isReceiving)
                 {
-                    isSendFW = false;
+                    isReceiving = false;
                 }
             }
         }
@@ -1085,7 +1085,7 @@ namespace Scan_Utility
                 g_iConnectMode = (int)CONNECT_MODE.RS232;
                 // This clears any running session flag before vStartRevData opens the newly
                 // configured port.
-                isSendFW = false;
+                isReceiving = false;
                 if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                 {
                     vStartRevData();
@@ -1135,7 +1135,7 @@ namespace Scan_Utility
                 this.Hide();
                 vCheckZ5652UVCOM();
 
-                isSendFW = false;
+                isReceiving = false;
                 this.DestroyHandle();
                 return;
             }
@@ -1165,7 +1165,7 @@ namespace Scan_Utility
                 {
                     case WP_CONNECT_USB:
                         // Detection runs only before a configuration has been received. Once
-                        // SendFW succeeds, bFirstEntry is false and device-change messages no
+                        // vReceiveConfig succeeds, bFirstEntry is false and device-change messages no
                         // longer restart it.
                         if (bFirstEntry)
                         {
@@ -1243,7 +1243,7 @@ namespace Scan_Utility
                             }
                             else if (numOfDecoders == (int)NumOfDecoder.ONLY_ONE)
                             {
-                                isSendFW = false;
+                                isReceiving = false;
                                 if (clsUI.UIType == (int)UI_TYPE.UTILITY)
                                 {
                                     vStartRevData();
