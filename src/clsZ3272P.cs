@@ -39,7 +39,7 @@ namespace Scan_Utility
             clsDeviceData.bPhoneModeEn = false;
             clsDeviceData.bIdModeEn = false;
             clsDeviceData.bClientModeEn = false;
-            clsDeviceData.strClientMode = ("Client Mode");
+            clsDeviceData.strClientMode = "Client Mode";
             clsDeviceData.bAutoScanModeStandbyTimeEn = true;
             clsDeviceData.bContinueModeBehaviorEn = false;//23-11-2017 - Fix issue - Continue Mode Behavior, Behavior Setting not Display on Utility FW 2.00 of Z-3272 device
             clsDeviceData.bBehaviorSettingEn = false;//23-11-2017 - Fix issue - Continue Mode Behavior, Behavior Setting not Display on Utility FW 2.00 of Z-3272 device

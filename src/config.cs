@@ -1174,7 +1174,7 @@ namespace Scan_Utility
             // x86/x64 and so matches Items2ALL. The value is read as signed, so a top byte of 0x80
             // or more gives a negative long here, whereas LoadConfigFile's ReadUInt32 would give a
             // positive one.
-            this.config_readableCodes = BitConverter.ToInt32(aryByte, 32); ;
+            this.config_readableCodes = BitConverter.ToInt32(aryByte, 32);
             this.config_UPC_A = aryByte[36];
             this.config_UPC_E = aryByte[37];
             this.config_EAN_8 = aryByte[38];

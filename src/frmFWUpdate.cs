@@ -115,7 +115,7 @@ namespace Scan_Utility
             this.ModelName = ModelName;
 
             // Z-8082 shows the smaller, zoomed barcode picture in place of the standard one.
-            if (ModelName == (clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8082")]))
+            if (ModelName == clsUI.ModelNameText[Array.IndexOf(clsUI.ModelNameText, "Z-8082")])
             {
                 pictUpdateBarcode.Visible = false;
                 pictUpdateBarcodeZ8082.Visible = true;
@@ -610,7 +610,7 @@ namespace Scan_Utility
                 // refreshed for every block.
                 if (!strSecTemp.Equals(m.WParam.ToString()))
                 {
-                    strSecTemp = (m.WParam).ToString();
+                    strSecTemp = m.WParam.ToString();
                     lblUpdateMsg.Text = English.SendBytes + strSecTemp + "KB\n" + English.FileSize + m.LParam + "KB"; 
                 }
             }

@@ -767,7 +767,7 @@ namespace Scan_Utility
                                     SendMessage(mHandle, MSG_PROGESS, 80, 2);
                                 }
 
-                                aryConfigFirstByte[i] = ((byte)spt1.ReadByte());
+                                aryConfigFirstByte[i] = (byte)spt1.ReadByte();
                             } 
 
                             // Echo tells the device that the transfer is finished. The port is
@@ -809,9 +809,9 @@ namespace Scan_Utility
             if (RegKey != null)
             {
                 string strData = Convert.ToString(RegKey.GetValue(num.ToString()));
-                if (strData.Length > ((strIDPathU).Length)) // 紀錄長度要滿足指定字數
+                if (strData.Length > strIDPathU.Length) // 紀錄長度要滿足指定字數
                 {
-                    if ((strData.Remove(((strIDPathU).Length))) == strIDPathU || (strData.Remove((strIDPathU).Length)) == strIDPathL)
+                    if (strData.Remove(strIDPathU.Length) == strIDPathU || strData.Remove(strIDPathU.Length) == strIDPathL)
                     {
                         string strKeyDPath = @"SYSTEM\CurrentControlSet\Enum\" + strData + @"\Device Parameters";
                         RegistryKey PathRegKey = Registry.LocalMachine.OpenSubKey(strKeyDPath);
@@ -862,9 +862,9 @@ namespace Scan_Utility
             if (RegKey != null)
             {
                 string strData = Convert.ToString(RegKey.GetValue("0"));
-                if (strData.Length > ((strIDPathU).Length)) // 紀錄長度要滿足指定字數
+                if (strData.Length > strIDPathU.Length) // 紀錄長度要滿足指定字數
                 {
-                    if ((strData.Remove(((strIDPathU).Length))) == strIDPathU || (strData.Remove((strIDPathU).Length)) == strIDPathL)
+                    if (strData.Remove(strIDPathU.Length) == strIDPathU || strData.Remove(strIDPathU.Length) == strIDPathL)
                     {
                         string strKeyDPath = @"SYSTEM\CurrentControlSet\Enum\" + strData + @"\Device Parameters";
                         RegistryKey PathRegKey = Registry.LocalMachine.OpenSubKey(strKeyDPath);
@@ -919,9 +919,9 @@ namespace Scan_Utility
                 for (int i = 0; i < SubKeyCount; i++)
                 {
                     string strData = Convert.ToString(RegKey.GetValue(i.ToString()));
-                    if (strData.Length > ((strIDPathU).Length)) // 紀錄長度要滿足指定字數
+                    if (strData.Length > strIDPathU.Length) // 紀錄長度要滿足指定字數
                     {
-                        if ((strData.Remove((strIDPathU).Length)) == strIDPathU || (strData.Remove((strIDPathU).Length)) == strIDPathL)
+                        if (strData.Remove(strIDPathU.Length) == strIDPathU || strData.Remove(strIDPathU.Length) == strIDPathL)
                         {
                             iDeviceNum++;
                         }
@@ -1387,7 +1387,7 @@ namespace Scan_Utility
                         break;
                 }
             }
-            else if ((m.Msg == WM_DEVICECHANGE))
+            else if (m.Msg == WM_DEVICECHANGE)
             {
                 switch (m.WParam.ToInt32())
                 {
