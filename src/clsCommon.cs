@@ -553,7 +553,7 @@ namespace Scan_Utility
         Readable = 0x01,
     }
     #endregion
-    #region CODE C
+    #region CODE A
     public enum CMD_CCA_TEXT : byte
     {
         Readable = 0x01,
