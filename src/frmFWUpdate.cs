@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using System.Linq;
 using System.Threading;
 using Scan_Utility.Properties;
 
@@ -214,8 +213,8 @@ namespace Scan_Utility
                 {
                     if (isFirmware && isFileOpen)
                     {
-                        // Each block is Buffer.Size (1024) bytes. The last block is shorter when the
-                        // payload is not a multiple of 1024.
+                        // Each block is Buffer.Size (1024) bytes. The last block is shorter when
+                        // the payload is not a multiple of 1024.
                         byte[] buffer = bfile.ReadBytes(Buffer.Size);
                         if (isEncryptImage)
                         {

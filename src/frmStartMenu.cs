@@ -1165,8 +1165,8 @@ namespace Scan_Utility
                 {
                     case WP_CONNECT_USB:
                         // Detection runs only before a configuration has been received. Once
-                        // vReceiveConfig succeeds, bFirstEntry is false and device-change messages no
-                        // longer restart it.
+                        // vReceiveConfig succeeds, bFirstEntry is false and device-change messages
+                        // no longer restart it.
                         if (bFirstEntry)
                         {
                             if (ThreadReceive != null)
